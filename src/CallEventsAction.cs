@@ -1,0 +1,71 @@
+using System;
+using System.Xml;
+
+/// <summary>
+/// Action that calls another action list by name; the condition decides whether an automated count
+/// travels with it.
+/// </summary>
+public class CallEventsAction : ExecuteAction {
+
+    public enum eCallCondition {
+        CC_ALWAYS = 0,
+        CC_EVERY = 1,
+    }
+
+    private string m_actionName;
+    private eCallCondition m_callCondition;
+    private uint m_automatedCount;
+
+    public void UpdateAction(CallEventsAction other)
+    {
+        m_actionName = other.m_actionName;
+        m_callCondition = other.m_callCondition;
+        m_automatedCount = other.m_automatedCount;
+    }
+
+    public override string ToString ()
+    {
+        // Only CC_EVERY shows the automated count, matching what gets written to XML.
+        if (m_callCondition == eCallCondition.CC_EVERY)
+        {
+            return "Call Action: \"" + m_actionName + "\" (automated x" + m_automatedCount + ")";
+        }
+        else
+        {
+            return "Call Action: \"" + m_actionName + "\"";
+        }
+    }
+
+    public override ExecuteAction Copy()
+    {
+        CallEventsAction action = new CallEventsAction();
+        action.m_actionName = m_actionName;
+        action.m_callCondition = m_callCondition;
+        action.m_automatedCount = m_automatedCount;
+        return action;
+    }
+
+    public string GetActionName()
+    {
+        return m_actionName;
+    }
+
+    public eCallCondition GetCallCondition()
+    {
+        return m_callCondition;
+    }
+
+    public uint GetAutomatedCount()
+    {
+        return m_automatedCount;
+    }
+
+    public override void WriteXmlConfiguration(XmlTextWriter w)
+    {
+        w.WriteElementString("ActionName", m_actionName);
+        // AutoCount is saved only for CC_EVERY, so with CC_ALWAYS any stored count is dropped on
+        // save.
+        if (m_callCondition == eCallCondition.CC_EVERY)
+            w.WriteElementString("AutoCount", m_automatedCount.ToString());
+    }
+}

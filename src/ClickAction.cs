@@ -1,0 +1,49 @@
+using System.Xml;
+
+public partial class ClickAction : ExecuteAction
+{
+	public void UpdateAction(ClickAction other)
+	{
+		this.m_delay = other.m_delay;
+	}
+
+	/// <summary>
+	/// A delay of 250 shows as "Click Mouse (250)". A zero delay shows no brackets.
+	/// </summary>
+	public override string ToString()
+	{
+		uint delay = this.m_delay;
+		if (delay > 0u)
+		{
+			return "Click Mouse (" + delay + ")";
+		}
+		return "Click Mouse";
+	}
+
+	public override ExecuteAction Copy()
+	{
+		ClickAction clickAction = new ClickAction();
+		clickAction.m_delay = this.m_delay;
+		return clickAction;
+	}
+
+	public uint GetDelay()
+	{
+		return this.m_delay;
+	}
+
+	/// <summary>
+	/// A zero delay is left out of the XML, so a missing Delay element means 0.
+	/// </summary>
+	public override void WriteXmlConfiguration(XmlTextWriter w)
+	{
+		uint delay = this.m_delay;
+		if (delay > 0u)
+		{
+			uint num = delay;
+			w.WriteElementString("Delay", num.ToString());
+		}
+	}
+
+	private uint m_delay;
+}

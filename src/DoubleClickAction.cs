@@ -1,0 +1,66 @@
+using System;
+using System.Xml;
+
+public partial class DoubleClickAction : ExecuteAction
+{
+	public void UpdateAction(DoubleClickAction other)
+	{
+		this.m_delay = other.m_delay;
+		this.m_clickDelay = other.m_clickDelay;
+	}
+
+	/// <summary>
+	/// Both values appear once either is non-zero. For example, delay 0 and click delay 100 give
+	/// "Double Click Mouse (0,100)".
+	/// </summary>
+	public override string ToString()
+	{
+		uint delay = this.m_delay;
+		if (delay <= 0u && this.m_clickDelay <= 0u)
+		{
+			return "Double Click Mouse";
+		}
+		return "Double Click Mouse (" + delay + "," + this.m_clickDelay + ")";
+	}
+
+	public override ExecuteAction Copy()
+	{
+		DoubleClickAction doubleClickAction = new DoubleClickAction();
+		doubleClickAction.m_delay = this.m_delay;
+		doubleClickAction.m_clickDelay = this.m_clickDelay;
+		return doubleClickAction;
+	}
+
+	public uint GetDelay()
+	{
+		return this.m_delay;
+	}
+
+	public uint GetClickDelay()
+	{
+		return this.m_clickDelay;
+	}
+
+	/// <summary>
+	/// Each delay is written only when non-zero, so either element may be absent and then means 0.
+	/// </summary>
+	public override void WriteXmlConfiguration(XmlTextWriter w)
+	{
+		uint delay = this.m_delay;
+		if (delay > 0u)
+		{
+			uint num = delay;
+			w.WriteElementString("Delay", num.ToString());
+		}
+		delay = this.m_clickDelay;
+		if (delay > 0u)
+		{
+			uint num2 = delay;
+			w.WriteElementString("ClickDelay", num2.ToString());
+		}
+	}
+
+	private uint m_delay;
+
+	private uint m_clickDelay;
+}

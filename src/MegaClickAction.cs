@@ -1,0 +1,88 @@
+using System.Xml;
+
+/// <summary>
+/// Repeated mouse click: m_count clicks with two optional delays.
+/// </summary>
+public class MegaClickAction : ExecuteAction {
+
+    private uint m_count;
+    private uint m_delay;
+    private uint m_clickDelay;
+
+    public void UpdateAction(MegaClickAction other)
+    {
+        m_count = other.m_count;
+        m_delay = other.m_delay;
+        m_clickDelay = other.m_clickDelay;
+    }
+
+    public override string ToString ()
+    {
+        uint delay = m_delay;
+
+        // Delays are shown only when either is nonzero, e.g. count 5, delay 0, click delay 20
+        // gives "Mega Click Mouse x5 (0,20)".
+        if (delay > 0 || m_clickDelay > 0) 
+        {
+            string text = "Mega Click Mouse x" + m_count + " (" + delay + "," + m_clickDelay + ")";
+            return text;
+        }
+        else
+        {
+            string text = "Mega Click Mouse x" + m_count;
+            return text;
+        }
+    }   
+
+    public override ExecuteAction Copy()
+    {
+        MegaClickAction action = new MegaClickAction();
+        action.m_count = m_count;
+        action.m_delay = m_delay;
+        action.m_clickDelay = m_clickDelay;
+
+        return action;
+    }
+
+    public uint GetCount()
+    {
+        return m_count;
+    }
+
+    public uint GetDelay()
+    {
+        return m_delay;
+    }
+
+    public uint GetClickDelay()
+    {
+        return m_clickDelay;
+    }
+
+    public override void WriteXmlConfiguration(XmlTextWriter w)
+    {
+        {
+            // Count is always written, even when it is zero.
+            uint count = m_count;
+            w.WriteElementString("Count", count.ToString());
+        }
+
+        {
+            uint delay = m_delay;
+            // A zero delay is not written, so a missing Delay element means 0.
+            if (delay > 0)
+            {
+                w.WriteElementString("Delay", delay.ToString());
+            }
+        }
+
+        {
+            uint clickdelay = m_clickDelay;
+            // As with Delay, a missing ClickDelay element means 0.
+            if (clickdelay > 0)
+            {
+                w.WriteElementString("ClickDelay", clickdelay.ToString());
+            }
+        }
+    }
+}

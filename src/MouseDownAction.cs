@@ -1,0 +1,19 @@
+public partial class MouseDownAction : ExecuteAction
+{
+	/// <summary>
+	/// Nothing to copy, because this step has no settings.
+	/// </summary>
+	public void UpdateAction(MouseDownAction other)
+	{
+	}
+
+	public override string ToString()
+	{
+		return "Mouse Down";
+	}
+
+	public override ExecuteAction Copy()
+	{
+		return new MouseDownAction();
+	}
+}

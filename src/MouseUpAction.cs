@@ -1,0 +1,19 @@
+public partial class MouseUpAction : ExecuteAction
+{
+	/// <summary>
+	/// Nothing to copy, because this step has no settings.
+	/// </summary>
+	public void UpdateAction(MouseUpAction other)
+	{
+	}
+
+	public override string ToString()
+	{
+		return "Mouse Up";
+	}
+
+	public override ExecuteAction Copy()
+	{
+		return new MouseUpAction();
+	}
+}

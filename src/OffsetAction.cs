@@ -1,0 +1,82 @@
+using System.Xml;
+
+public partial class OffsetAction : ExecuteAction
+{
+	/// <summary>
+	/// Copies the shared description and position fields, including whether the position was
+	/// calibrated.
+	/// </summary>
+	public void UpdateAction(OffsetAction other)
+	{
+		this.m_description = other.m_description;
+		this.m_setup = other.m_setup;
+		this.m_xpos = other.m_xpos;
+		this.m_ypos = other.m_ypos;
+	}
+
+	public string GetDescription()
+	{
+		return this.m_description;
+	}
+
+	public void Setup(int x, int y)
+	{
+		this.m_xpos = x;
+		this.m_ypos = y;
+		this.m_setup = true;
+	}
+
+	public bool IsSetup()
+	{
+		return this.m_setup;
+	}
+
+	public void ResetSetup()
+	{
+		this.m_setup = false;
+	}
+
+	public int GetXPos()
+	{
+		return this.m_xpos;
+	}
+
+	public int GetYPos()
+	{
+		return this.m_ypos;
+	}
+
+	/// <summary>
+	/// Description is skipped when null or empty, and XY is written only when calibrated. XY is
+	/// "x,y": x=120, y=45 gives "120,45".
+	/// </summary>
+	public override void WriteXmlConfiguration(XmlTextWriter w)
+	{
+		if (!string.IsNullOrEmpty(this.m_description))
+		{
+			w.WriteElementString("Description", this.m_description);
+		}
+		if (this.m_setup)
+		{
+			int num = this.m_ypos;
+			int num2 = this.m_xpos;
+			w.WriteElementString("XY", num2.ToString() + "," + num.ToString());
+		}
+	}
+
+	/// <summary>
+	/// Defaults to true. MoveMouseAction and OffsetMouseAction return false.
+	/// </summary>
+	public virtual bool IsAbsolute()
+	{
+		return true;
+	}
+
+	protected string m_description;
+
+	protected bool m_setup;
+
+	protected int m_xpos;
+
+	protected int m_ypos;
+}

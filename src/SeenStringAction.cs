@@ -1,0 +1,45 @@
+using System.Xml;
+
+/// <summary>
+/// Seen-text check on a named string variable, followed by the inherited post action.
+/// </summary>
+public class SeenStringAction : PostEventAction {
+
+    private string m_variable;
+
+    /// <summary>
+    /// Copies the post-action fields along with the variable name.
+    /// </summary>
+    public void UpdateAction(SeenStringAction other)
+    {
+        m_variable = other.m_variable;
+        m_postAction = other.m_postAction;
+        m_skipCount = other.m_skipCount;
+        m_callAction = other.m_callAction;
+    }
+
+    public override string ToString ()
+    {
+        return "Seen String: \"" + m_variable + "\"";
+    }
+
+    public override ExecuteAction Copy()
+    {
+        SeenStringAction action = new SeenStringAction();
+        action.UpdateAction(this);
+
+        return action;
+    }
+
+    public string GetStringVariable()
+    {
+        return m_variable;
+    }
+
+    public override void WriteXmlConfiguration(XmlTextWriter w)
+    {
+        w.WriteElementString("Variable", m_variable);
+        // Variable comes before the post-action elements in the saved output.
+        base.WriteXmlConfiguration(w);
+    }
+}

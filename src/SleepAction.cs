@@ -1,0 +1,37 @@
+using ClickyMate.Config;
+
+/// <summary>
+/// Step that pauses for a whole number of milliseconds.
+/// </summary>
+public class SleepAction : ExecuteAction
+{
+    uint m_milliSeconds;
+
+    public void UpdateAction( SleepAction other )
+    {
+        m_milliSeconds = other.m_milliSeconds;
+    }
+
+    override public string ToString()
+    {
+        // The count is shown in full, e.g. 1500 gives "Sleep for 1500 milliseconds".
+        return "Sleep for " + m_milliSeconds + " milliseconds";
+    }
+
+    override public ExecuteAction Copy()
+    {
+        SleepAction action = new SleepAction();
+
+        action.m_milliSeconds = m_milliSeconds;
+
+        return action;
+    }
+
+    public uint GetTimeout() { return m_milliSeconds; }
+
+    override public void WriteXmlConfiguration( System.Xml.XmlTextWriter w )
+    {
+        // The count is written in decimal, the format uint.ToString produces.
+        w.WriteElementString( "MilliSeconds", m_milliSeconds.ToString() );
+    }
+}

@@ -1,0 +1,31 @@
+public partial class TextSubstituter : ExecuteAction
+{
+	public string GetText()
+	{
+		return this.m_text;
+	}
+
+	public TransformString.eTransformType GetTransformType()
+	{
+		return this.m_transform;
+	}
+
+	protected string m_text;
+
+	protected TransformString.eTransformType m_transform;
+
+	/// <summary>
+	/// The step's transform runs on the text returned by SystemOptions.GetTransformedText, not on
+	/// m_text directly. With TRANSFORM_NONE that text is returned as is.
+	/// </summary>
+	public string GetSubstitutedText(SystemOptions systemOptions, ActionItem ai)
+	{
+		string transformedText = systemOptions.GetTransformedText(ai, this.m_text);
+		TransformString.eTransformType transform = this.m_transform;
+		if (transform != TransformString.eTransformType.TRANSFORM_NONE)
+		{
+			return TransformString.Transform(transform, transformedText);
+		}
+		return transformedText;
+	}
+}
