@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Xml;
 
 /// <summary>
@@ -15,6 +16,10 @@ public class CallEventsAction : ExecuteAction {
     private string m_actionName;
     private eCallCondition m_callCondition;
     private uint m_automatedCount;
+
+    public CallEventsAction() : base(eActionType.ACTION_CALLEVENTS)
+    {
+    }
 
     public void UpdateAction(CallEventsAction other)
     {
@@ -67,5 +72,15 @@ public class CallEventsAction : ExecuteAction {
         // save.
         if (m_callCondition == eCallCondition.CC_EVERY)
             w.WriteElementString("AutoCount", m_automatedCount.ToString());
+    }
+
+    /// <summary>
+    /// An AutoCount element means CC_EVERY with that count; without one the call is CC_ALWAYS.
+    /// </summary>
+    public override bool LoadElements(IDictionary<string, string> elements)
+    {
+        m_callCondition = elements.ContainsKey("AutoCount") ? eCallCondition.CC_EVERY : eCallCondition.CC_ALWAYS;
+        return elements.TryGetValue("ActionName", out m_actionName)
+            && ReadNumber(elements, "AutoCount", 0, out m_automatedCount);
     }
 }

@@ -1,7 +1,12 @@
+using System.Collections.Generic;
 using System.Xml;
 
 public partial class ClickAction : ExecuteAction
 {
+	public ClickAction() : base(ExecuteAction.eActionType.ACTION_CLICK)
+	{
+	}
+
 	public void UpdateAction(ClickAction other)
 	{
 		this.m_delay = other.m_delay;
@@ -43,6 +48,11 @@ public partial class ClickAction : ExecuteAction
 			uint num = delay;
 			w.WriteElementString("Delay", num.ToString());
 		}
+	}
+
+	public override bool LoadElements(IDictionary<string, string> elements)
+	{
+		return ExecuteAction.ReadNumber(elements, "Delay", 0u, out this.m_delay);
 	}
 
 	private uint m_delay;

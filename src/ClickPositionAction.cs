@@ -1,7 +1,12 @@
+using System.Collections.Generic;
 using System.Xml;
 
 public partial class ClickPositionAction : OffsetAction
 {
+	public ClickPositionAction() : base(ExecuteAction.eActionType.ACTION_CLICKPOSITION)
+	{
+	}
+
 	/// <summary>
 	/// Copies the delay here and the description and position fields through
 	/// OffsetAction.UpdateAction.
@@ -47,6 +52,11 @@ public partial class ClickPositionAction : OffsetAction
 			w.WriteElementString("Delay", num.ToString());
 		}
 		base.WriteXmlConfiguration(w);
+	}
+
+	public override bool LoadElements(IDictionary<string, string> elements)
+	{
+		return ExecuteAction.ReadNumber(elements, "Delay", 0u, out this.m_delay) && base.LoadElements(elements);
 	}
 
 	private uint m_delay;

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Xml;
 
 /// <summary>
@@ -6,6 +7,15 @@ using System.Xml;
 public class CommentAction : ExecuteAction {
 
     private string m_comment;
+
+    public CommentAction() : base(eActionType.ACTION_COMMENT)
+    {
+    }
+
+    public CommentAction(string comment) : this()
+    {
+        m_comment = comment;
+    }
 
     public void UpdateAction(CommentAction other)
     {
@@ -36,5 +46,10 @@ public class CommentAction : ExecuteAction {
     public override void WriteXmlConfiguration(XmlTextWriter w)
     {
         w.WriteElementString("Comment", m_comment);
+    }
+
+    public override bool LoadElements(IDictionary<string, string> elements)
+    {
+        return elements.TryGetValue("Comment", out m_comment);
     }
 }

@@ -1,5 +1,5 @@
 using System;
-using ClickyMate.Config;
+using System.Collections.Generic;
 
 /// <summary>
 /// Step that puts text on the clipboard, with an optional target that is shown and saved only when
@@ -8,6 +8,10 @@ using ClickyMate.Config;
 public class CopyTextAction : TextSubstituter
 {
     string m_copyTarget;
+
+    public CopyTextAction() : base( eActionType.ACTION_COPYTEXT )
+    {
+    }
 
     public void UpdateAction( CopyTextAction other )
     {
@@ -49,7 +53,7 @@ public class CopyTextAction : TextSubstituter
 
         TransformString.eTransformType eTransform = GetTransformType();
 
-        if(eTransform != TransformString.eTransformType.ETT_Unknown)
+        if(eTransform != TransformString.eTransformType.TRANSFORM_NONE)
         {
             w.WriteElementString("Transform", TransformString.ToConfigurationString(eTransform));
         }
@@ -60,5 +64,11 @@ public class CopyTextAction : TextSubstituter
         {
             w.WriteElementString( "Target", m_copyTarget );
         }
+    }
+
+    override public bool LoadElements( IDictionary<string, string> elements )
+    {
+        elements.TryGetValue( "Target", out m_copyTarget );
+        return base.LoadElements( elements );
     }
 }

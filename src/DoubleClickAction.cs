@@ -1,8 +1,13 @@
 using System;
+using System.Collections.Generic;
 using System.Xml;
 
 public partial class DoubleClickAction : ExecuteAction
 {
+	public DoubleClickAction() : base(ExecuteAction.eActionType.ACTION_DBLCLICK)
+	{
+	}
+
 	public void UpdateAction(DoubleClickAction other)
 	{
 		this.m_delay = other.m_delay;
@@ -58,6 +63,11 @@ public partial class DoubleClickAction : ExecuteAction
 			uint num2 = delay;
 			w.WriteElementString("ClickDelay", num2.ToString());
 		}
+	}
+
+	public override bool LoadElements(IDictionary<string, string> elements)
+	{
+		return ExecuteAction.ReadNumber(elements, "Delay", 0u, out this.m_delay) && ExecuteAction.ReadNumber(elements, "ClickDelay", 0u, out this.m_clickDelay);
 	}
 
 	private uint m_delay;

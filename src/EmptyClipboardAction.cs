@@ -3,6 +3,10 @@
 /// </summary>
 public class EmptyClipboardAction : ExecuteAction {
 
+    public EmptyClipboardAction() : base(eActionType.ACTION_EMPTYCLIPBOARD)
+    {
+    }
+
     public void UpdateAction(EmptyClipboardAction other)
     {
     }

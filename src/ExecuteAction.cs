@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Xml;
 
 /// <summary>
@@ -251,11 +252,34 @@ public class ExecuteAction
 	}
 
 	/// <summary>
-	/// The base accepts any elements and reports success.
+	/// The base accepts any elements and reports success. elements maps the name of each child
+	/// element of a saved step to its text. Subclasses read back what WriteXmlConfiguration
+	/// writes and return false when a value they need is missing or unreadable.
 	/// </summary>
-	public unsafe virtual bool LoadElements(std.ar* elements)
+	public virtual bool LoadElements(IDictionary<string, string> elements)
 	{
 		return true;
+	}
+
+	/// <summary>
+	/// Reads a decimal uint element. An absent element gives absentValue; text that is not such a
+	/// number gives false.
+	/// </summary>
+	protected static bool ReadNumber(IDictionary<string, string> elements, string name, uint absentValue, out uint value)
+	{
+		string text;
+		value = absentValue;
+		return !elements.TryGetValue(name, out text) || uint.TryParse(text, out value);
+	}
+
+	/// <summary>
+	/// Reads a flag written as "True" or "False". An absent element gives absentValue.
+	/// </summary>
+	protected static bool ReadFlag(IDictionary<string, string> elements, string name, bool absentValue, out bool value)
+	{
+		string text;
+		value = absentValue;
+		return !elements.TryGetValue(name, out text) || bool.TryParse(text, out value);
 	}
 
 	/// <summary>

@@ -1,5 +1,5 @@
 using System;
-using ClickyMate.Config;
+using System.Collections.Generic;
 
 /// <summary>
 /// Step that pauses for a whole number of seconds.
@@ -7,6 +7,10 @@ using ClickyMate.Config;
 public class LongSleepAction : ExecuteAction
 {
     uint m_seconds;
+
+    public LongSleepAction() : base(eActionType.ACTION_LONGSLEEP)
+    {
+    }
 
     public void UpdateAction( LongSleepAction other )
     {
@@ -36,5 +40,10 @@ public class LongSleepAction : ExecuteAction
     {
         // The count is written in decimal, the format uint.ToString produces.
         w.WriteElementString("Seconds", m_seconds.ToString());
+    }
+
+    override public bool LoadElements(IDictionary<string, string> elements)
+    {
+        return elements.ContainsKey("Seconds") && ReadNumber(elements, "Seconds", 0, out m_seconds);
     }
 }

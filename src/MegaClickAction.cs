@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Xml;
 
 /// <summary>
@@ -8,6 +9,10 @@ public class MegaClickAction : ExecuteAction {
     private uint m_count;
     private uint m_delay;
     private uint m_clickDelay;
+
+    public MegaClickAction() : base(eActionType.ACTION_MEGACLICK)
+    {
+    }
 
     public void UpdateAction(MegaClickAction other)
     {
@@ -84,5 +89,13 @@ public class MegaClickAction : ExecuteAction {
                 w.WriteElementString("ClickDelay", clickdelay.ToString());
             }
         }
+    }
+
+    public override bool LoadElements(IDictionary<string, string> elements)
+    {
+        return elements.ContainsKey("Count")
+            && ReadNumber(elements, "Count", 0, out m_count)
+            && ReadNumber(elements, "Delay", 0, out m_delay)
+            && ReadNumber(elements, "ClickDelay", 0, out m_clickDelay);
     }
 }

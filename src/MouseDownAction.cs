@@ -1,5 +1,9 @@
 public partial class MouseDownAction : ExecuteAction
 {
+	public MouseDownAction() : base(ExecuteAction.eActionType.ACTION_MOUSEDOWN)
+	{
+	}
+
 	/// <summary>
 	/// Nothing to copy, because this step has no settings.
 	/// </summary>

@@ -1,5 +1,9 @@
 public partial class MouseUpAction : ExecuteAction
 {
+	public MouseUpAction() : base(ExecuteAction.eActionType.ACTION_MOUSEUP)
+	{
+	}
+
 	/// <summary>
 	/// Nothing to copy, because this step has no settings.
 	/// </summary>

@@ -1,7 +1,18 @@
+using System.Collections.Generic;
 using System.Xml;
 
 public partial class MoveMouseAction : OffsetAction
 {
+	public MoveMouseAction() : base(ExecuteAction.eActionType.ACTION_MOVEMOUSE)
+	{
+	}
+
+	public MoveMouseAction(string description, uint period) : this()
+	{
+		this.m_description = description;
+		this.m_period = period;
+	}
+
 	public void UpdateAction(MoveMouseAction other)
 	{
 		this.m_period = other.m_period;
@@ -52,6 +63,11 @@ public partial class MoveMouseAction : OffsetAction
 			w.WriteElementString("Period", num.ToString());
 		}
 		base.WriteXmlConfiguration(w);
+	}
+
+	public override bool LoadElements(IDictionary<string, string> elements)
+	{
+		return ExecuteAction.ReadNumber(elements, "Period", 0u, out this.m_period) && base.LoadElements(elements);
 	}
 
 	public override bool IsAbsolute()

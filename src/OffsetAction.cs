@@ -1,7 +1,12 @@
+using System.Collections.Generic;
 using System.Xml;
 
 public partial class OffsetAction : ExecuteAction
 {
+	protected OffsetAction(ExecuteAction.eActionType action) : base(action)
+	{
+	}
+
 	/// <summary>
 	/// Copies the shared description and position fields, including whether the position was
 	/// calibrated.
@@ -62,6 +67,22 @@ public partial class OffsetAction : ExecuteAction
 			int num2 = this.m_xpos;
 			w.WriteElementString("XY", num2.ToString() + "," + num.ToString());
 		}
+	}
+
+	/// <summary>
+	/// An absent XY leaves the step uncalibrated, and an XY that is not "x,y" gives false.
+	/// </summary>
+	public override bool LoadElements(IDictionary<string, string> elements)
+	{
+		string xy;
+		elements.TryGetValue("Description", out this.m_description);
+		this.m_setup = elements.TryGetValue("XY", out xy);
+		if (!this.m_setup)
+		{
+			return true;
+		}
+		string[] array = xy.Split(',');
+		return array.Length == 2 && int.TryParse(array[0], out this.m_xpos) && int.TryParse(array[1], out this.m_ypos);
 	}
 
 	/// <summary>

@@ -1,7 +1,12 @@
+using System.Collections.Generic;
 using System.Xml;
 
 public partial class OffsetMouseAction : OffsetAction
 {
+	public OffsetMouseAction() : base(ExecuteAction.eActionType.ACTION_OFFSETMOUSE)
+	{
+	}
+
 	/// <summary>
 	/// Copies both flags, plus the description and position fields held by OffsetAction.
 	/// </summary>
@@ -60,6 +65,11 @@ public partial class OffsetMouseAction : OffsetAction
 			w.WriteElementString("Cumulative", "True");
 		}
 		base.WriteXmlConfiguration(w);
+	}
+
+	public override bool LoadElements(IDictionary<string, string> elements)
+	{
+		return ExecuteAction.ReadFlag(elements, "Transmit", false, out this.m_transmit) && ExecuteAction.ReadFlag(elements, "Cumulative", false, out this.m_cumulative) && base.LoadElements(elements);
 	}
 
 	private bool m_transmit;

@@ -5,6 +5,10 @@ using System.Xml;
 /// </summary>
 public class PopupTextAction : TextSubstituter {
 
+    public PopupTextAction() : base(eActionType.ACTION_POPUPTEXT)
+    {
+    }
+
     public void UpdateAction(PopupTextAction other)
     {
         m_text = other.m_text;

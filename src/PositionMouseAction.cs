@@ -1,5 +1,9 @@
 public partial class PositionMouseAction : OffsetAction
 {
+	public PositionMouseAction() : base(ExecuteAction.eActionType.ACTION_POSITIONMOUSE)
+	{
+	}
+
 	public override string ToString()
 	{
 		if (this.m_setup)

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Xml;
 
 /// <summary>
@@ -18,6 +19,10 @@ public class PostEventAction : ExecuteAction
     protected ePostAction m_postAction;
     protected uint m_skipCount;
     protected string m_callAction;
+
+    protected PostEventAction(eActionType action) : base(action)
+    {
+    }
 
     protected string PostActionToString()
     {
@@ -101,6 +106,35 @@ public class PostEventAction : ExecuteAction
                 break;
             default:
                 break;
+        }
+    }
+
+    /// <summary>
+    /// Reads the names WriteXmlConfiguration writes. A Skip needs its SkipCount and a CallAction
+    /// its CallAction element; an unknown post action gives false.
+    /// </summary>
+    public override bool LoadElements(IDictionary<string, string> elements)
+    {
+        string postAction;
+
+        if (!elements.TryGetValue("PostAction", out postAction))
+            return false;
+        switch (postAction)
+        {
+            case "DoNothing":
+                m_postAction = ePostAction.PA_DO_NOTHING;
+                return true;
+            case "Stop":
+                m_postAction = ePostAction.PA_STOP_PROCESSING;
+                return true;
+            case "Skip":
+                m_postAction = ePostAction.PA_SKIP_FORWARD;
+                return elements.ContainsKey("SkipCount") && ReadNumber(elements, "SkipCount", 0, out m_skipCount);
+            case "CallAction":
+                m_postAction = ePostAction.PA_CALL_ACTION;
+                return elements.TryGetValue("CallAction", out m_callAction);
+            default:
+                return false;
         }
     }
 }

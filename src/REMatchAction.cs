@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Text.RegularExpressions;
 using System.Xml;
 
@@ -21,6 +22,26 @@ public class REMatchAction : PostEventAction
     private Regex m_regex;
     private RegexOptions m_regexOpts;
     private int m_regexHash;
+
+    public REMatchAction() : base(eActionType.ACTION_REMATCH)
+    {
+        m_noInputNoMatch = true;
+    }
+
+    public REMatchAction(string inputString, string regularExpression, string matchGroups, bool ignoreCase, bool multiLine,
+        bool singleLine, bool noInputNoMatch, ePostAction postAction, uint skipCount, string callAction) : this()
+    {
+        m_inputString = inputString;
+        m_regularExpression = regularExpression;
+        m_matchGroups = matchGroups;
+        m_ignoreCase = ignoreCase;
+        m_multiLine = multiLine;
+        m_singleLine = singleLine;
+        m_noInputNoMatch = noInputNoMatch;
+        m_postAction = postAction;
+        m_skipCount = skipCount;
+        m_callAction = callAction;
+    }
 
     /// <summary>
     /// Sets the inherited post-action fields directly instead of calling the base UpdateAction.
@@ -112,5 +133,60 @@ public class REMatchAction : PostEventAction
             w.WriteElementString("MatchGroups", this.m_matchGroups);
         // Base fields are written after the regex settings, so they come last in the element.
         base.WriteXmlConfiguration(w);
+    }
+
+    public override bool LoadElements(IDictionary<string, string> elements)
+    {
+        elements.TryGetValue("MatchGroups", out m_matchGroups);
+        return elements.TryGetValue("InputString", out m_inputString)
+            && elements.TryGetValue("RegularExpression", out m_regularExpression)
+            && ReadFlag(elements, "IgnoreCase", false, out m_ignoreCase)
+            && ReadFlag(elements, "MultiLine", false, out m_multiLine)
+            && ReadFlag(elements, "SingleLine", false, out m_singleLine)
+            && ReadFlag(elements, "NoInputNoMatch", true, out m_noInputNoMatch)
+            && base.LoadElements(elements);
+    }
+
+    /// <summary>
+    /// Matches input against the expression with the flag options. The compiled regex is kept
+    /// until the expression or the options change. Gives the whole match, or the groups named in
+    /// MatchGroups (numbers or names, comma separated) joined in that order, and "" for no match,
+    /// no input or an expression that does not parse, such as one still being typed.
+    /// </summary>
+    public string GetMatch(string input)
+    {
+        RegexOptions opts = RegexOptions.None;
+        if (m_ignoreCase)
+            opts |= RegexOptions.IgnoreCase;
+        if (m_multiLine)
+            opts |= RegexOptions.Multiline;
+        if (m_singleLine)
+            opts |= RegexOptions.Singleline;
+        string expression = m_regularExpression ?? String.Empty;
+        if (m_regex == null || m_regexOpts != opts || m_regexHash != expression.GetHashCode())
+        {
+            try
+            {
+                m_regex = new Regex(expression, opts);
+            }
+            catch (ArgumentException)
+            {
+                m_regex = null;
+                return String.Empty;
+            }
+            m_regexOpts = opts;
+            m_regexHash = expression.GetHashCode();
+        }
+        if (input == null)
+            return String.Empty;
+        Match match = m_regex.Match(input);
+        if (!match.Success)
+            return String.Empty;
+        if (String.IsNullOrWhiteSpace(m_matchGroups))
+            return match.Value;
+        string result = String.Empty;
+        foreach (string group in m_matchGroups.Split(','))
+            result += match.Groups[group.Trim()].Value;
+        return result;
     }
 }

@@ -3,6 +3,10 @@
 /// </summary>
 public class RecordPositionAction : ExecuteAction {
 
+    public RecordPositionAction() : base(eActionType.ACTION_RECORDPOSITION)
+    {
+    }
+
     public void UpdateAction(RecordPositionAction other)
     {
     }

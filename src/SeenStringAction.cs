@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Xml;
 
 /// <summary>
@@ -6,6 +7,10 @@ using System.Xml;
 public class SeenStringAction : PostEventAction {
 
     private string m_variable;
+
+    public SeenStringAction() : base(eActionType.ACTION_SEENSTRING)
+    {
+    }
 
     /// <summary>
     /// Copies the post-action fields along with the variable name.
@@ -41,5 +46,10 @@ public class SeenStringAction : PostEventAction {
         w.WriteElementString("Variable", m_variable);
         // Variable comes before the post-action elements in the saved output.
         base.WriteXmlConfiguration(w);
+    }
+
+    public override bool LoadElements(IDictionary<string, string> elements)
+    {
+        return elements.TryGetValue("Variable", out m_variable) && base.LoadElements(elements);
     }
 }

@@ -1,5 +1,5 @@
+using System.Collections.Generic;
 using System.Runtime.InteropServices;
-using ClickyMate.Config;
 
 /// <summary>
 /// Step that presses one key, with Shift and Ctrl held if they are set, and a per-step delay.
@@ -144,6 +144,18 @@ public class SendKeyAction : ExecuteAction
     uint m_delay;
     bool m_holdShift;
     bool m_holdControl;
+
+    public SendKeyAction() : base( eActionType.ACTION_SENDKEY )
+    {
+    }
+
+    public SendKeyAction( eSendKey key, uint delay, bool holdShift, bool holdControl ) : this()
+    {
+        m_key = key;
+        m_delay = delay;
+        m_holdShift = holdShift;
+        m_holdControl = holdControl;
+    }
 
     public void UpdateAction( SendKeyAction other )
     {
@@ -519,5 +531,21 @@ public class SendKeyAction : ExecuteAction
         {
             w.WriteElementString("HoldControl", "True");
         }
+    }
+
+    /// <summary>
+    /// The Key element is needed; a name KeyFromKeyName does not know loads as SK_NONE.
+    /// </summary>
+    override public bool LoadElements( IDictionary<string, string> elements )
+    {
+        string keyName;
+        if( !elements.TryGetValue( "Key", out keyName ) )
+        {
+            return false;
+        }
+        m_key = KeyFromKeyName( keyName );
+        return ReadNumber( elements, "Delay", 0, out m_delay )
+            && ReadFlag( elements, "HoldShift", false, out m_holdShift )
+            && ReadFlag( elements, "HoldControl", false, out m_holdControl );
     }
 }

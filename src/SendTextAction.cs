@@ -1,5 +1,5 @@
+using System.Collections.Generic;
 using System.Runtime.InteropServices;
-using ClickyMate.Config;
 
 /// <summary>
 /// Step that types m_text into the active window; the text and transform fields come from
@@ -11,6 +11,10 @@ public class SendTextAction : TextSubstituter
     bool m_sendReturn;
     bool m_holdShift;
     bool m_holdControl;
+
+    public SendTextAction() : base( eActionType.ACTION_SENDTEXT )
+    {
+    }
 
     /// <summary>
     /// Copies every setting from other, including the inherited text and transform, so this step
@@ -62,9 +66,9 @@ public class SendTextAction : TextSubstituter
 
         TransformString.eTransformType eTransform = GetTransformType();
 
-        // The Transform element is left out when the type is ETT_Unknown, so a reader must treat a
+        // The Transform element is left out when the type is TRANSFORM_NONE, so a reader must treat a
         // missing Transform as that default.
-        if(eTransform != TransformString.eTransformType.ETT_Unknown)
+        if(eTransform != TransformString.eTransformType.TRANSFORM_NONE)
         {
             w.WriteElementString("Transform", TransformString.ToConfigurationString(eTransform));
         }
@@ -84,5 +88,14 @@ public class SendTextAction : TextSubstituter
         {
             w.WriteElementString("HoldControl", "True");
         }
+    }
+
+    override public bool LoadElements( IDictionary<string, string> elements )
+    {
+        return ReadNumber( elements, "Delay", 0, out m_delay )
+            && ReadFlag( elements, "SendReturn", false, out m_sendReturn )
+            && ReadFlag( elements, "HoldShift", false, out m_holdShift )
+            && ReadFlag( elements, "HoldControl", false, out m_holdControl )
+            && base.LoadElements( elements );
     }
 }

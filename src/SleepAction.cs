@@ -1,4 +1,4 @@
-using ClickyMate.Config;
+using System.Collections.Generic;
 
 /// <summary>
 /// Step that pauses for a whole number of milliseconds.
@@ -6,6 +6,10 @@ using ClickyMate.Config;
 public class SleepAction : ExecuteAction
 {
     uint m_milliSeconds;
+
+    public SleepAction() : base(eActionType.ACTION_SLEEP)
+    {
+    }
 
     public void UpdateAction( SleepAction other )
     {
@@ -33,5 +37,10 @@ public class SleepAction : ExecuteAction
     {
         // The count is written in decimal, the format uint.ToString produces.
         w.WriteElementString( "MilliSeconds", m_milliSeconds.ToString() );
+    }
+
+    override public bool LoadElements( IDictionary<string, string> elements )
+    {
+        return elements.ContainsKey( "MilliSeconds" ) && ReadNumber( elements, "MilliSeconds", 0, out m_milliSeconds );
     }
 }

@@ -3,6 +3,10 @@
 /// </summary>
 public class StopProcessingAction : ExecuteAction {
 
+    public StopProcessingAction() : base(eActionType.ACTION_STOP)
+    {
+    }
+
     public void UpdateAction(StopProcessingAction other)
     {
     }

@@ -230,6 +230,14 @@ partial class ClipboardStringVariable : StringVariable {
     public ClipboardStringVariable(string variable) : base(variable) {
     }
 
+    /// <summary>
+    /// The clipboard's text, or an empty string when it holds none. The clipboard needs an STA
+    /// thread, as the run screen's action thread is.
+    /// </summary>
+    public override string GetVariable(ActionItem ai) {
+        return System.Windows.Forms.Clipboard.GetText();
+    }
+
     public override bool CanSet() {
         return true;
     }

@@ -203,10 +203,10 @@ public class SystemSetup
                                 if (execAction != null)
                                 {
                                     currentActionType = execAction.GetActionType();
-                                    if (currentActionType == ExecuteAction.eActionType.AT_MOVECURSOROFFSET
-                                        || currentActionType == ExecuteAction.eActionType.AT_MOVECLICKOFFSET
-                                        || currentActionType == ExecuteAction.eActionType.AT_MOVEDRAGOFFSET
-                                        || currentActionType == ExecuteAction.eActionType.AT_MOVEDROPOFFSET)
+                                    if (currentActionType == ExecuteAction.eActionType.ACTION_POSITIONMOUSE
+                                        || currentActionType == ExecuteAction.eActionType.ACTION_MOVEMOUSE
+                                        || currentActionType == ExecuteAction.eActionType.ACTION_OFFSETMOUSE
+                                        || currentActionType == ExecuteAction.eActionType.ACTION_CLICKPOSITION)
                                     {
                                         // Only the four offset types are cast, and the code
                                         // assumes each of them is an OffsetAction; any other class

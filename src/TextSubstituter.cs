@@ -1,5 +1,22 @@
+using System.Collections.Generic;
+
 public partial class TextSubstituter : ExecuteAction
 {
+	protected TextSubstituter(ExecuteAction.eActionType action) : base(action)
+	{
+	}
+
+	/// <summary>
+	/// Text is needed; an absent Transform means TRANSFORM_NONE.
+	/// </summary>
+	public override bool LoadElements(IDictionary<string, string> elements)
+	{
+		string transform;
+		elements.TryGetValue("Transform", out transform);
+		this.m_transform = TransformString.FromConfigurationString(transform);
+		return elements.TryGetValue("Text", out this.m_text);
+	}
+
 	public string GetText()
 	{
 		return this.m_text;

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Xml;
 
 /// <summary>
@@ -11,6 +12,10 @@ public class UdpMessageAction : ExecuteAction {
     /// Stored as uint and never range-checked here, so it may hold values above 65535.
     /// </summary>
     private uint m_port;
+
+    public UdpMessageAction() : base(eActionType.ACTION_UDPMESSAGE)
+    {
+    }
 
     public void UpdateAction(UdpMessageAction other)
     {
@@ -55,5 +60,13 @@ public class UdpMessageAction : ExecuteAction {
         w.WriteElementString("Host", m_host);
         w.WriteElementString("Port", m_port.ToString());
         w.WriteElementString("Text", m_text);
+    }
+
+    public override bool LoadElements(IDictionary<string, string> elements)
+    {
+        return elements.TryGetValue("Host", out m_host)
+            && elements.ContainsKey("Port")
+            && ReadNumber(elements, "Port", 0, out m_port)
+            && elements.TryGetValue("Text", out m_text);
     }
 }

@@ -62,71 +62,13 @@ namespace AutoClick
 		}
 
 		/// <summary>
-		/// Stores the key and shows it in the read-only box. Keys.None clears the box. When both
-		/// Ctrl and Alt bits are set, only "Ctrl + " is shown.
+		/// Stores the key and shows it in the read-only box, as ActionItem.KeyNameFromKey names it.
+		/// Keys.None clears the box.
 		/// </summary>
 		private void RecordShortcutKey(Keys k)
 		{
 			m_shortcut = k;
-
-			if (k == Keys.None)
-			{
-				ShortcutKeyTextBox.Text = "";
-			}
-			else
-			{
-				String s;
-
-				if ((k & Keys.Control) != 0)
-				{
-					s = "Ctrl + ";
-				}
-				else if ((k & Keys.Alt) != 0)
-				{
-					s = "Alt + ";
-				}
-				else
-				{
-					s = "";
-				}
-
-				// The modifier bits are masked off so that the switch sees only the key code. Keys
-				// without a short name fall back to the enum name.
-				switch (k & Keys.KeyCode)
-				{
-					case Keys.Back:
-						s += "Back";
-						break;
-					case Keys.Space:
-						s += "Space";
-						break;
-					case Keys.Escape:
-						s += "Esc";
-						break;
-					case Keys.Enter:
-						s += "Enter";
-						break;
-					case Keys.Tab:
-						s += "Tab";
-						break;
-					case Keys.Left:
-						s += "Left";
-						break;
-					case Keys.Up:
-						s += "Up";
-						break;
-					case Keys.Right:
-						s += "Right";
-						break;
-					case Keys.Down:
-						s += "Down";
-						break;
-					default:
-						s += (k & Keys.KeyCode).ToString();
-						break;
-				}
-				ShortcutKeyTextBox.Text = s;
-			}
+			ShortcutKeyTextBox.Text = ActionItem.KeyNameFromKey(k);
 		}
 
 		/// <summary>
