@@ -2,9 +2,16 @@
 
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Diagnostics;
+using System.Drawing;
+using System.IO;
+using System.Security.Cryptography;
+using System.Text;
 using System.Windows.Forms;
+using System.Xml;
+using AutoClick;
 
 public class SystemSetup
 {
@@ -287,6 +294,220 @@ public class SystemSetup
         }
 
         return 0; // Nothing to report
+    }
+
+    /// <summary>
+    /// Writes every row of the actions list, in list order, with the steps of each action, as one
+    /// XML document. With a password the file holds that document encrypted. Gives false when the
+    /// file cannot be written.
+    /// </summary>
+    public Boolean Save(String file, String password)
+    {
+        try
+        {
+            MemoryStream memoryStream = new MemoryStream();
+            CryptoStream cryptoStream = Module1.CreateStorageStream(memoryStream, password);
+            XmlTextWriter w = new XmlTextWriter(cryptoStream ?? (Stream)memoryStream, new UTF8Encoding(false));
+
+            w.Formatting = Formatting.Indented;
+            w.WriteStartDocument();
+            w.WriteStartElement("AutoClick");
+            foreach (ActionItem action in m_actionsListBox.Items)
+            {
+                if (action.IsSpecial())
+                {
+                    w.WriteStartElement(action.IsBreak() ? "Break" : "Spacer");
+                    w.WriteEndElement();
+                    continue;
+                }
+                w.WriteStartElement("Action");
+                w.WriteAttributeString("Name", action.Name);
+                w.WriteAttributeString("Enabled", action.Enabled.ToString());
+                w.WriteAttributeString("Shortcut", action.Shortcut.ToString());
+                w.WriteAttributeString("ButtonEnabled", action.ButtonEnabled.ToString());
+                w.WriteAttributeString("ButtonName", action.ButtonName);
+                // Colours are kept only when chosen, so the others follow the system colours.
+                if (action.CustomForeColour)
+                    w.WriteAttributeString("ForeColour", action.ForeColour.ToArgb().ToString());
+                if (action.CustomBackColour)
+                    w.WriteAttributeString("BackColour", action.BackColour.ToArgb().ToString());
+                w.WriteAttributeString("IconOnly", action.IconOnly.ToString());
+                if (!String.IsNullOrEmpty(action.IconPath))
+                    w.WriteAttributeString("IconPath", action.IconPath);
+                w.WriteAttributeString("IconLocation", action.IconLocation.ToString());
+                if (m_actionTable.ContainsKey(action.Name))
+                {
+                    foreach (ExecuteAction execAction in m_actionTable[action.Name] as Collection<ExecuteAction>)
+                    {
+                        w.WriteStartElement("Step");
+                        w.WriteAttributeString("Type", execAction.GetXmlAttribute());
+                        execAction.WriteXmlConfiguration(w);
+                        w.WriteEndElement();
+                    }
+                }
+                w.WriteEndElement();
+            }
+            w.WriteEndElement();
+            w.WriteEndDocument();
+            w.Flush();
+            if (cryptoStream != null)
+                cryptoStream.FlushFinalBlock();
+            File.WriteAllBytes(file, memoryStream.ToArray());
+            return true;
+        }
+        catch (Exception)
+        {
+            return false;
+        }
+    }
+
+    /// <summary>
+    /// Reads a file written by Save into the actions list box and the table, as AddOrUpdate does.
+    /// An encrypted file needs the password, which is asked for and kept in LoadPassword. When
+    /// merging, the rows are added after the current ones, and an action whose name is taken gets
+    /// the first free Name(n), with namesChanged set. Gives the number of rows added, or -1 when
+    /// the file cannot be read, is not a configuration or the password is wrong; the lists are
+    /// then left as they were.
+    /// </summary>
+    public int Load(String file, Boolean merging, out Boolean namesChanged)
+    {
+        namesChanged = false;
+        m_loadPassword = null;
+
+        ArrayList actions = new ArrayList();
+        ArrayList events = new ArrayList();
+        try
+        {
+            XmlDocument doc = ReadConfiguration(File.ReadAllBytes(file));
+            if (doc == null || doc.DocumentElement.Name != "AutoClick")
+                return -1;
+            foreach (XmlElement row in doc.DocumentElement.SelectNodes("*"))
+            {
+                Collection<ExecuteAction> eventCollection = new Collection<ExecuteAction>();
+                ActionItem action;
+                if (row.Name == "Break")
+                    action = new ActionItem(ActionItem.eSpecialAction.SA_BREAK);
+                else if (row.Name == "Spacer")
+                    action = new ActionItem(ActionItem.eSpecialAction.SA_SPACE);
+                else if (row.Name == "Action" && !String.IsNullOrWhiteSpace(row.GetAttribute("Name")))
+                {
+                    action = new ActionItem(Boolean.Parse(row.GetAttribute("Enabled")), row.GetAttribute("Name"),
+                        (Keys)Enum.Parse(typeof(Keys), row.GetAttribute("Shortcut")),
+                        Boolean.Parse(row.GetAttribute("ButtonEnabled")), row.GetAttribute("ButtonName"));
+                    if (row.HasAttribute("ForeColour"))
+                        action.ForeColour = Color.FromArgb(Int32.Parse(row.GetAttribute("ForeColour")));
+                    if (row.HasAttribute("BackColour"))
+                        action.BackColour = Color.FromArgb(Int32.Parse(row.GetAttribute("BackColour")));
+                    action.IconOnly = Boolean.Parse(row.GetAttribute("IconOnly"));
+                    if (row.HasAttribute("IconPath"))
+                        action.IconPath = row.GetAttribute("IconPath");
+                    action.IconLocation = (TextImageRelation)Enum.Parse(typeof(TextImageRelation), row.GetAttribute("IconLocation"));
+                    foreach (XmlElement step in row.SelectNodes("Step"))
+                    {
+                        ExecuteAction execAction = CreateStep(ExecuteAction.ActionTypeFromString(step.GetAttribute("Type")));
+                        Dictionary<String, String> elements = new Dictionary<String, String>();
+                        foreach (XmlElement element in step.SelectNodes("*"))
+                            elements[element.Name] = element.InnerText;
+                        if (execAction == null || !execAction.LoadElements(elements))
+                            return -1;
+                        eventCollection.Add(execAction);
+                    }
+                }
+                else
+                    return -1;
+                actions.Add(action);
+                events.Add(eventCollection);
+            }
+        }
+        catch (Exception)
+        {
+            // Unreadable files, bad values and wrong passwords all end here.
+            return -1;
+        }
+
+        for (int i = 0; i < actions.Count; i++)
+        {
+            ActionItem action = actions[i] as ActionItem;
+            if (!action.IsSpecial())
+            {
+                String name = action.Name;
+                for (uint n = 1; merging && (m_actionsListBox.Items.IndexOf(action.Name) >= 0 || Contains(action.Name)); n++)
+                {
+                    action.Name = name + "(" + n + ")";
+                    namesChanged = true;
+                }
+                m_actionTable[action.Name] = events[i];
+            }
+            m_actionsListBox.Items.Add(action);
+        }
+        return actions.Count;
+    }
+    #endregion
+
+    #region Private Methods
+    /// <summary>
+    /// Parses plain XML. Anything else is taken as encrypted and read with the password the user
+    /// gives, which gives null when the user declines.
+    /// </summary>
+    private XmlDocument ReadConfiguration(byte[] data)
+    {
+        XmlDocument doc = new XmlDocument();
+        try
+        {
+            doc.Load(new MemoryStream(data));
+            return doc;
+        }
+        catch (XmlException)
+        {
+        }
+
+        using (LoadPasswordForm passwordForm = new LoadPasswordForm())
+        {
+            if (passwordForm.ShowDialog() != DialogResult.OK)
+                return null;
+            m_loadPassword = passwordForm.LoadPassword();
+        }
+        using (CryptoStream cryptoStream = Module1.CreateRetrievalStream(new MemoryStream(data), m_loadPassword))
+        {
+            if (cryptoStream == null)
+                return null;
+            doc.Load(cryptoStream);
+        }
+        return doc;
+    }
+
+    /// <summary>
+    /// A new step of the kind, or null for ACTION_COUNT and any other value that is no kind.
+    /// </summary>
+    private static ExecuteAction CreateStep(ExecuteAction.eActionType actionType)
+    {
+        switch (actionType)
+        {
+            case ExecuteAction.eActionType.ACTION_POSITIONMOUSE: return new PositionMouseAction();
+            case ExecuteAction.eActionType.ACTION_MOVEMOUSE: return new MoveMouseAction();
+            case ExecuteAction.eActionType.ACTION_OFFSETMOUSE: return new OffsetMouseAction();
+            case ExecuteAction.eActionType.ACTION_CLICKPOSITION: return new ClickPositionAction();
+            case ExecuteAction.eActionType.ACTION_CLICK: return new ClickAction();
+            case ExecuteAction.eActionType.ACTION_DBLCLICK: return new DoubleClickAction();
+            case ExecuteAction.eActionType.ACTION_MOUSEDOWN: return new MouseDownAction();
+            case ExecuteAction.eActionType.ACTION_MOUSEUP: return new MouseUpAction();
+            case ExecuteAction.eActionType.ACTION_SENDTEXT: return new SendTextAction();
+            case ExecuteAction.eActionType.ACTION_SLEEP: return new SleepAction();
+            case ExecuteAction.eActionType.ACTION_LONGSLEEP: return new LongSleepAction();
+            case ExecuteAction.eActionType.ACTION_SENDKEY: return new SendKeyAction();
+            case ExecuteAction.eActionType.ACTION_COPYTEXT: return new CopyTextAction();
+            case ExecuteAction.eActionType.ACTION_CALLEVENTS: return new CallEventsAction();
+            case ExecuteAction.eActionType.ACTION_REMATCH: return new REMatchAction();
+            case ExecuteAction.eActionType.ACTION_SEENSTRING: return new SeenStringAction();
+            case ExecuteAction.eActionType.ACTION_EMPTYCLIPBOARD: return new EmptyClipboardAction();
+            case ExecuteAction.eActionType.ACTION_STOP: return new StopProcessingAction();
+            case ExecuteAction.eActionType.ACTION_POPUPTEXT: return new PopupTextAction();
+            case ExecuteAction.eActionType.ACTION_COMMENT: return new CommentAction();
+            case ExecuteAction.eActionType.ACTION_UDPMESSAGE: return new UdpMessageAction();
+            case ExecuteAction.eActionType.ACTION_RECORDPOSITION: return new RecordPositionAction();
+            case ExecuteAction.eActionType.ACTION_MEGACLICK: return new MegaClickAction();
+        }
+        return null;
     }
     #endregion
 

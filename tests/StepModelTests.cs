@@ -69,6 +69,11 @@ namespace AutoClick.Tests
             yield return new object[] { new CommentAction(), "Comment: \"note\"", new[] { "Comment", "note" } };
             yield return new object[] { new UdpMessageAction(), "UDP Message: Send \"hi\" to \"localhost\" (9000)", new[] { "Host", "localhost", "Port", "9000", "Text", "hi" } };
             yield return new object[] { new MouseDownAction(), "Mouse Down", new string[0] };
+            yield return new object[] { new SendTextAction(), "Send Text: Shift+Ctrl+\"Hi {Tab}\" (50)", new[] { "Text", "Hi {Tab}", "Transform", "Uppercase", "Delay", "50", "SendReturn", "True", "HoldShift", "True", "HoldControl", "True" } };
+            yield return new object[] { new SendTextAction(), "Send Text: \"x\" (0)", new[] { "Text", "x" } };
+            yield return new object[] { new CopyTextAction(), "Copy Text: \"{Match}\" to \"{Temp1}\"", new[] { "Text", "{Match}", "Transform", "Reverse", "Target", "{Temp1}" } };
+            yield return new object[] { new CopyTextAction(), "Copy Text: \"\"", new[] { "Text", "" } };
+            yield return new object[] { new PopupTextAction(), "Popup Text: \"Done\"", new[] { "Text", "Done" } };
         }
 
         [Theory]
@@ -114,6 +119,7 @@ namespace AutoClick.Tests
         [InlineData("REMatch", new[] { "InputString", "i", "RegularExpression", "r", "PostAction", "Skip" })]
         [InlineData("SeenString", new[] { "Variable", "v", "PostAction", "Later" })]
         [InlineData("CallAction", new[] { "AutoCount", "2" })]
+        [InlineData("SendText", new[] { "Delay", "1" })]
         public void MissingOrUnreadableValueFailsTheLoad(string kind, string[] saved)
         {
             ExecuteAction step;
@@ -129,6 +135,7 @@ namespace AutoClick.Tests
                 case "UDPMessage": step = new UdpMessageAction(); break;
                 case "REMatch": step = new REMatchAction(); break;
                 case "SeenString": step = new SeenStringAction(); break;
+                case "SendText": step = new SendTextAction(); break;
                 default: step = new CallEventsAction(); break;
             }
             Assert.False(step.LoadElements(Table(saved)));
