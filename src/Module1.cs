@@ -1,9 +1,72 @@
+using System;
+using System.Drawing;
 using System.IO;
+using System.Runtime.InteropServices;
 using System.Security.Cryptography;
+using System.Threading;
 using System.Windows.Forms;
 
 internal partial class Module1
 {
+    internal const uint MOUSEEVENTF_MOVE = 0x0001;
+    internal const uint MOUSEEVENTF_LEFTDOWN = 0x0002;
+    internal const uint MOUSEEVENTF_LEFTUP = 0x0004;
+    internal const uint KEYEVENTF_KEYUP = 0x0002;
+
+    [DllImport("user32.dll")]
+    internal static extern void mouse_event(uint dwFlags, int dx, int dy, uint dwData, UIntPtr dwExtraInfo);
+
+    [DllImport("user32.dll")]
+    internal static extern void keybd_event(byte bVk, byte bScan, uint dwFlags, UIntPtr dwExtraInfo);
+
+    /// <summary>
+    /// The virtual key for a character in the low byte, and the shift state (1 Shift, 2 Ctrl, 4
+    /// Alt) in the high byte; -1 when the keyboard has no key for it.
+    /// </summary>
+    [DllImport("user32.dll", CharSet = CharSet.Unicode, EntryPoint = "VkKeyScanW")]
+    internal static extern short VkKeyScan(char ch);
+
+    /// <summary>
+    /// How many purchase reminders the run screen has shown in this session.
+    /// </summary>
+    internal static uint nh;
+
+    internal static void Sleep(int milliseconds)
+    {
+        Thread.Sleep(milliseconds);
+    }
+
+    internal static void DisplayRestrictionPopup(IWin32Window owner, string title, string text)
+    {
+        MessageBox.Show(owner, text, title, MessageBoxButtons.OK, MessageBoxIcon.Information);
+    }
+
+    /// <summary>
+    /// The picture of an icon file (or of any image file) for a button, or null when the path is
+    /// empty or holds no picture.
+    /// </summary>
+    internal static Image LoadButtonIcon(string path)
+    {
+        if (string.IsNullOrWhiteSpace(path))
+        {
+            return null;
+        }
+        try
+        {
+            if (path.EndsWith(".ico", StringComparison.OrdinalIgnoreCase))
+            {
+                using (Icon icon = new Icon(path))
+                {
+                    return icon.ToBitmap();
+                }
+            }
+            return Image.FromFile(path);
+        }
+        catch (Exception)
+        {
+            return null;
+        }
+    }
 
     /// <summary>
     /// A stream that encrypts what is written to it into memoryStream, or null when the password
