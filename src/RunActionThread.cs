@@ -2,6 +2,8 @@ using System;
 using System.Collections;
 using System.Diagnostics;
 using System.Drawing;
+using System.Net.Sockets;
+using System.Text;
 using System.Windows.Forms;
 
 /// <summary>
@@ -248,6 +250,116 @@ public class RunActionThread
 
             case ExecuteAction.eActionType.ACTION_RECORDPOSITION:
                 m_systemOptions.RecordedPosition = Cursor.Position;
+                break;
+
+            case ExecuteAction.eActionType.ACTION_COPYTEXT:
+                {
+                    CopyTextAction cta = step as CopyTextAction;
+                    string target = String.IsNullOrWhiteSpace(cta.GetTarget()) ? SystemOptions.ClipboardVariable : cta.GetTarget();
+                    if (!m_systemOptions.SetStringVariable(target, cta.GetSubstitutedText(m_systemOptions, ai)))
+                    {
+                        m_callback.UpdateStatus2("No variable " + target + " to copy to");
+                    }
+                }
+                break;
+
+            case ExecuteAction.eActionType.ACTION_EMPTYCLIPBOARD:
+                Clipboard.Clear();
+                break;
+
+            case ExecuteAction.eActionType.ACTION_CALLEVENTS:
+                {
+                    CallEventsAction cea = step as CallEventsAction;
+                    // An every-Nth call is made on the Nth, 2Nth, ... run of an autorun, counting
+                    // the first run as 1.
+                    if (cea.GetCallCondition() != CallEventsAction.eCallCondition.CC_EVERY
+                        || (cea.GetAutomatedCount() > 0 && (m_autorunCount + 1) % cea.GetAutomatedCount() == 0))
+                    {
+                        CallAction(cea.GetActionName());
+                    }
+                }
+                break;
+
+            case ExecuteAction.eActionType.ACTION_REMATCH:
+                {
+                    REMatchAction rma = step as REMatchAction;
+                    string input = m_systemOptions.GetTransformedText(ai, rma.InputString);
+                    // Without input the step is a no-match only when NoInputNoMatch says so, and
+                    // does nothing otherwise.
+                    if (String.IsNullOrEmpty(input))
+                    {
+                        return rma.NoInputNoMatch ? PostAction(rma) : 0;
+                    }
+                    string match = rma.GetMatch(input);
+                    if (match == String.Empty)
+                    {
+                        return PostAction(rma);
+                    }
+                    m_systemOptions.SetMatch(match);
+                }
+                break;
+
+            case ExecuteAction.eActionType.ACTION_SEENSTRING:
+                {
+                    SeenStringAction ssa = step as SeenStringAction;
+                    if (!m_systemOptions.AddToInclusionList(m_systemOptions.GetTransformedText(ai, ssa.GetStringVariable())))
+                    {
+                        return PostAction(ssa);
+                    }
+                }
+                break;
+
+            case ExecuteAction.eActionType.ACTION_UDPMESSAGE:
+                {
+                    UdpMessageAction uma = step as UdpMessageAction;
+                    byte[] data = Encoding.UTF8.GetBytes(m_systemOptions.GetTransformedText(ai, uma.GetText()) ?? String.Empty);
+                    try
+                    {
+                        using (UdpClient client = new UdpClient())
+                        {
+                            client.Send(data, data.Length, uma.GetHost(), (int)uma.GetPort());
+                        }
+                    }
+                    catch (Exception e)
+                    {
+                        m_callback.UpdateStatus2("UDP message not sent: " + e.Message);
+                    }
+                }
+                break;
+        }
+        return 0;
+    }
+
+    /// <summary>
+    /// Plays the named action's steps inside this one. A name with no action is reported and
+    /// passed over.
+    /// </summary>
+    private void CallAction(string actionName)
+    {
+        if (actionName != null && m_systemSetup.Contains(actionName))
+        {
+            PlayAction(actionName);
+        }
+        else
+        {
+            m_callback.UpdateStatus2("No action '" + actionName + "' to call");
+        }
+    }
+
+    /// <summary>
+    /// Does the step's post action. Gives the number of following steps to skip.
+    /// </summary>
+    private uint PostAction(PostEventAction pea)
+    {
+        switch (pea.GetPostAction())
+        {
+            case PostEventAction.ePostAction.PA_STOP_PROCESSING:
+                m_stopped = true;
+                break;
+            case PostEventAction.ePostAction.PA_SKIP_FORWARD:
+                return pea.GetSkipCount();
+            case PostEventAction.ePostAction.PA_CALL_ACTION:
+                CallAction(pea.GetCallAction());
                 break;
         }
         return 0;

@@ -16,6 +16,11 @@ public class SystemOptions
     /// </summary>
     private const int StringCount = 10;
 
+    /// <summary>
+    /// The clipboard's name in step text, where Copy Text puts its text when it names no target.
+    /// </summary>
+    public const string ClipboardVariable = "{Clipboard}";
+
     private RegistryConfigStore m_configStore;
 
     private Point m_recordedPosition;
@@ -72,7 +77,7 @@ public class SystemOptions
         {
             AddVariable(new ArrayStringVariable("{Temp" + (i + 1) + "}", m_temps, i, false));
         }
-        AddVariable(new ClipboardStringVariable("{Clipboard}"));
+        AddVariable(new ClipboardStringVariable(ClipboardVariable));
         AddVariable(m_match);
         AddVariable(new RandomStringVariable("{Random}", m_strings));
         AddVariable(new NextStringVariable("{Next}", m_strings));
