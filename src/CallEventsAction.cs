@@ -21,6 +21,13 @@ public class CallEventsAction : ExecuteAction {
     {
     }
 
+    public CallEventsAction(string actionName, eCallCondition callCondition, uint automatedCount) : this()
+    {
+        m_actionName = actionName;
+        m_callCondition = callCondition;
+        m_automatedCount = automatedCount;
+    }
+
     public void UpdateAction(CallEventsAction other)
     {
         m_actionName = other.m_actionName;

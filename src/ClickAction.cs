@@ -7,6 +7,11 @@ public partial class ClickAction : ExecuteAction
 	{
 	}
 
+	public ClickAction(uint delay) : this()
+	{
+		this.m_delay = delay;
+	}
+
 	public void UpdateAction(ClickAction other)
 	{
 		this.m_delay = other.m_delay;

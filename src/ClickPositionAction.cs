@@ -7,6 +7,12 @@ public partial class ClickPositionAction : OffsetAction
 	{
 	}
 
+	public ClickPositionAction(string description, uint delay) : this()
+	{
+		this.m_description = description;
+		this.m_delay = delay;
+	}
+
 	/// <summary>
 	/// Copies the delay here and the description and position fields through
 	/// OffsetAction.UpdateAction.

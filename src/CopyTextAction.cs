@@ -13,6 +13,13 @@ public class CopyTextAction : TextSubstituter
     {
     }
 
+    public CopyTextAction( string text, TransformString.eTransformType transform, string copyTarget ) : this()
+    {
+        m_text = text;
+        m_transform = transform;
+        m_copyTarget = copyTarget;
+    }
+
     public void UpdateAction( CopyTextAction other )
     {
         m_text = other.m_text;

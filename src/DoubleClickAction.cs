@@ -8,6 +8,12 @@ public partial class DoubleClickAction : ExecuteAction
 	{
 	}
 
+	public DoubleClickAction(uint delay, uint clickDelay) : this()
+	{
+		this.m_delay = delay;
+		this.m_clickDelay = clickDelay;
+	}
+
 	public void UpdateAction(DoubleClickAction other)
 	{
 		this.m_delay = other.m_delay;

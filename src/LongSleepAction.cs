@@ -12,6 +12,11 @@ public class LongSleepAction : ExecuteAction
     {
     }
 
+    public LongSleepAction( uint seconds ) : this()
+    {
+        m_seconds = seconds;
+    }
+
     public void UpdateAction( LongSleepAction other )
     {
         m_seconds = other.m_seconds;

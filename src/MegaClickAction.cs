@@ -14,6 +14,13 @@ public class MegaClickAction : ExecuteAction {
     {
     }
 
+    public MegaClickAction(uint count, uint delay, uint clickDelay) : this()
+    {
+        m_count = count;
+        m_delay = delay;
+        m_clickDelay = clickDelay;
+    }
+
     public void UpdateAction(MegaClickAction other)
     {
         m_count = other.m_count;

@@ -7,6 +7,13 @@ public partial class OffsetMouseAction : OffsetAction
 	{
 	}
 
+	public OffsetMouseAction(string description, bool transmit, bool cumulative) : this()
+	{
+		this.m_description = description;
+		this.m_transmit = transmit;
+		this.m_cumulative = cumulative;
+	}
+
 	/// <summary>
 	/// Copies both flags, plus the description and position fields held by OffsetAction.
 	/// </summary>

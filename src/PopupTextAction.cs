@@ -9,6 +9,11 @@ public class PopupTextAction : TextSubstituter {
     {
     }
 
+    public PopupTextAction(string text) : this()
+    {
+        m_text = text;
+    }
+
     public void UpdateAction(PopupTextAction other)
     {
         m_text = other.m_text;

@@ -4,6 +4,11 @@ public partial class PositionMouseAction : OffsetAction
 	{
 	}
 
+	public PositionMouseAction(string description) : this()
+	{
+		this.m_description = description;
+	}
+
 	public override string ToString()
 	{
 		if (this.m_setup)

@@ -12,6 +12,14 @@ public class SeenStringAction : PostEventAction {
     {
     }
 
+    public SeenStringAction(string variable, ePostAction postAction, uint skipCount, string callAction) : this()
+    {
+        m_variable = variable;
+        m_postAction = postAction;
+        m_skipCount = skipCount;
+        m_callAction = callAction;
+    }
+
     /// <summary>
     /// Copies the post-action fields along with the variable name.
     /// </summary>

@@ -16,6 +16,16 @@ public class SendTextAction : TextSubstituter
     {
     }
 
+    public SendTextAction( string text, TransformString.eTransformType transform, uint delay, bool sendReturn, bool holdShift, bool holdControl ) : this()
+    {
+        m_text = text;
+        m_transform = transform;
+        m_delay = delay;
+        m_sendReturn = sendReturn;
+        m_holdShift = holdShift;
+        m_holdControl = holdControl;
+    }
+
     /// <summary>
     /// Copies every setting from other, including the inherited text and transform, so this step
     /// ends up matching other field for field.

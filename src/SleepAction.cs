@@ -11,6 +11,11 @@ public class SleepAction : ExecuteAction
     {
     }
 
+    public SleepAction( uint milliSeconds ) : this()
+    {
+        m_milliSeconds = milliSeconds;
+    }
+
     public void UpdateAction( SleepAction other )
     {
         m_milliSeconds = other.m_milliSeconds;

@@ -365,16 +365,59 @@ public class SystemOptions
     }
 
     /// <summary>
+    /// The text as a preview shows it: each variable that can be previewed stands as its value,
+    /// the others as their names. Nothing counts on.
+    /// </summary>
+    public string GetPreviewText(ActionItem ai, string text)
+    {
+        if (text == null)
+        {
+            return null;
+        }
+        return Regex.Replace(text, @"\{\w+\}", delegate(Match m)
+        {
+            StringVariable variable = m_variables[m.Value] as StringVariable;
+            return variable != null && variable.CanPreview() ? variable.GetDescriptiveVariable(ai, true) : m.Value;
+        });
+    }
+
+    /// <summary>
     /// Lists the variables a step can read as its input (all but the special characters) and
     /// selects the default one, the clipboard.
     /// </summary>
     public void PopulateREInputStrings(ComboBox comboBox)
     {
+        PopulateVariables(comboBox, delegate(StringVariable v) { return v.IsFixed() || v.IsTemporary() || v.IsSpecial(); });
+    }
+
+    /// <summary>
+    /// Lists the variables Copy Text can put its text into, after an empty entry for none.
+    /// </summary>
+    public void PopulateTargetStrings(ComboBox comboBox)
+    {
+        PopulateVariables(comboBox, delegate(StringVariable v) { return v.CanSet(); });
+        comboBox.Items.Insert(0, string.Empty);
+        comboBox.SelectedIndex = 0;
+    }
+
+    /// <summary>
+    /// Lists every variable, to be put into a step's text.
+    /// </summary>
+    public void PopulateTextVariables(ComboBox comboBox)
+    {
+        PopulateVariables(comboBox, delegate(StringVariable v) { return true; });
+    }
+
+    /// <summary>
+    /// Lists the names of the variables that pass the filter and selects the first default one.
+    /// </summary>
+    private void PopulateVariables(ComboBox comboBox, Predicate<StringVariable> filter)
+    {
         comboBox.Items.Clear();
         int defaultIndex = -1;
         foreach (StringVariable variable in m_variableList)
         {
-            if (variable.IsFixed() || variable.IsTemporary() || variable.IsSpecial())
+            if (filter(variable))
             {
                 int index = comboBox.Items.Add(variable.GetName());
                 if (defaultIndex < 0 && variable.IsDefault())

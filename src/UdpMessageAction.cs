@@ -17,6 +17,13 @@ public class UdpMessageAction : ExecuteAction {
     {
     }
 
+    public UdpMessageAction(string host, uint port, string text) : this()
+    {
+        m_host = host;
+        m_port = port;
+        m_text = text;
+    }
+
     public void UpdateAction(UdpMessageAction other)
     {
         m_text = other.m_text;

@@ -162,6 +162,18 @@ namespace AutoClick
 
 		}
 
+		/// <summary>
+		/// Shows the icon at path in IconDisplayBox and on PreviewButton and keeps the path; an
+		/// empty path clears them.
+		/// </summary>
+		private void SetupButtonIcon(string path)
+		{
+			m_iconPath = path;
+			System.Drawing.Image image = Module1.LoadButtonIcon(path);
+			IconDisplayBox.Image = image;
+			PreviewButton.Image = image;
+		}
+
 		private void ClearIconButton_Click(object sender, EventArgs e)
 		{
 			SetupButtonIcon(String.Empty);
