@@ -121,6 +121,31 @@ namespace AutoClick.Tests
         }
 
         [Fact]
+        public void ShortcutStartsTheProgramOnTheLastConfiguration()
+        {
+            string folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "autoclick-shortcut-" + System.Guid.NewGuid());
+            System.IO.Directory.CreateDirectory(folder);
+            var options = new SystemOptions();
+            options.LastConfiguration = "/home/me/work.cfg";
+            var form = new SaveShortcutForm();
+            form.Setup(options);
+            foreach (Control control in form.Controls)
+            {
+                if (control.Name == "FolderTextBox")
+                {
+                    control.Text = folder;
+                }
+            }
+            form.SaveShortCut(options);
+
+            string[] shortcut = System.IO.File.ReadAllLines(System.IO.Path.Combine(folder, "work.lnk"));
+            System.IO.Directory.Delete(folder, true);
+            Assert.Equal("TargetPath=" + typeof(SaveShortcutForm).Assembly.Location, shortcut[0]);
+            Assert.Equal("Arguments=\"/home/me/work.cfg\"", shortcut[1]);
+            Assert.Equal("WorkingDirectory=/home/me", shortcut[2]);
+        }
+
+        [Fact]
         public void UncalibratedPositionStaysUncalibrated()
         {
             var form = new MoveMouseForm();

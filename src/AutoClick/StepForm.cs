@@ -5,7 +5,7 @@ using System.Windows.Forms;
 namespace AutoClick
 {
     /// <summary>
-    /// Base of the step dialogs: a fixed modal dialog with OK and Cancel at its bottom right. Each
+    /// Base of the step dialogs and the other small ones: a fixed modal dialog with OK and Cancel at its bottom right. Each
     /// dialog adds the fields its step saves and sets its own size.
     /// </summary>
     public class StepForm : Form
