@@ -44,6 +44,8 @@ public class SystemOptions
     private Size m_runSize;
     private Point m_autorunPosition;
     private Size m_autorunSize;
+    private Point m_editorPosition;
+    private Size m_editorSize;
 
     private string[] m_strings;
     private string[] m_temps;
@@ -114,6 +116,8 @@ public class SystemOptions
         m_runSize = new Size(cs.ReadEntry("RunSizeWidth", 0), cs.ReadEntry("RunSizeHeight", 0));
         m_autorunPosition = new Point(cs.ReadEntry("AutorunPositionX", 0), cs.ReadEntry("AutorunPositionY", 0));
         m_autorunSize = new Size(cs.ReadEntry("AutorunSizeWidth", 0), cs.ReadEntry("AutorunSizeHeight", 0));
+        m_editorPosition = new Point(cs.ReadEntry("EditorPositionX", 0), cs.ReadEntry("EditorPositionY", 0));
+        m_editorSize = new Size(cs.ReadEntry("EditorSizeWidth", 0), cs.ReadEntry("EditorSizeHeight", 0));
         for (int i = 0; i < StringCount; i++)
         {
             m_strings[i] = cs.ReadEntry("String" + (i + 1), (string)null);
@@ -287,6 +291,21 @@ public class SystemOptions
         set { m_autorunSize = value; }
     }
 
+    /// <summary>
+    /// The editor window's placement; an empty size means none has been kept.
+    /// </summary>
+    public Point EditorPosition
+    {
+        get { return m_editorPosition; }
+        set { m_editorPosition = value; }
+    }
+
+    public Size EditorSize
+    {
+        get { return m_editorSize; }
+        set { m_editorSize = value; }
+    }
+
     public void ClearRunSizes()
     {
         m_runPosition = Point.Empty;
@@ -327,6 +346,10 @@ public class SystemOptions
         cs.SaveEntry("AutorunPositionY", m_autorunPosition.Y);
         cs.SaveEntry("AutorunSizeWidth", m_autorunSize.Width);
         cs.SaveEntry("AutorunSizeHeight", m_autorunSize.Height);
+        cs.SaveEntry("EditorPositionX", m_editorPosition.X);
+        cs.SaveEntry("EditorPositionY", m_editorPosition.Y);
+        cs.SaveEntry("EditorSizeWidth", m_editorSize.Width);
+        cs.SaveEntry("EditorSizeHeight", m_editorSize.Height);
         for (int i = 0; i < StringCount; i++)
         {
             cs.SaveEntry("String" + (i + 1), m_strings[i]);

@@ -27,7 +27,7 @@ namespace AutoClick
 
 		/// <summary>
 		/// With a configuration file as its argument the program opens that configuration's run
-		/// screen.
+		/// screen; without one, the editor, whose options are saved when it closes.
 		/// </summary>
 		[STAThread]
 		private static void Main(string[] args)
@@ -54,6 +54,12 @@ namespace AutoClick
 				rf.RestoreSize();
 				rf.Show();
 				Application.Run();
+			}
+			else
+			{
+				AutoClickForm acf = new AutoClickForm();
+				acf.SetSystemOptions(so);
+				Application.Run(acf);
 			}
 		}
 	}

@@ -3,9 +3,14 @@
  * on Linux (Mono loads it as libuser32.so for DllImport("user32.dll")). It injects nothing into
  * the X server: each mouse or key event the program injects is written as one line to standard
  * error, in the order the program sends them. VkKeyScanW maps characters to virtual keys as a
- * US keyboard layout does.
+ * US keyboard layout does. The low-level mouse hook follows the X pointer.
  */
+#include <limits.h>
+#include <pthread.h>
+#include <stdint.h>
 #include <stdio.h>
+#include <unistd.h>
+#include <X11/Xlib.h>
 
 #define MOUSEEVENTF_MOVE 0x0001
 #define MOUSEEVENTF_LEFTDOWN 0x0002
@@ -59,4 +64,92 @@ short VkKeyScanW(unsigned short ch)
             return 0x100 | oem_keys[i];
     }
     return -1;
+}
+
+/*
+ * The low-level mouse hook (WH_MOUSE_LL): a thread of its own follows the X pointer and calls
+ * the hook procedure with WM_MOUSEMOVE and the new position each time it has moved. One hook at
+ * a time.
+ */
+#define WH_MOUSE_LL 14
+#define HC_ACTION 0
+#define WM_MOUSEMOVE 0x0200
+
+typedef struct
+{
+    int x, y;
+    unsigned int mouseData, flags, time;
+    uintptr_t dwExtraInfo;
+} MSLLHOOKSTRUCT;
+
+typedef intptr_t (*HOOKPROC)(int code, uintptr_t wParam, intptr_t lParam);
+
+static HOOKPROC hook_proc;
+static volatile int hook_running;
+static pthread_t hook_thread;
+
+static void *follow_pointer(void *unused)
+{
+    Display *display = XOpenDisplay(NULL);
+    int last_x = INT_MIN, last_y = INT_MIN;
+
+    while (display && hook_running)
+    {
+        Window root, child;
+        int x, y, win_x, win_y;
+        unsigned int mask;
+
+        if (XQueryPointer(display, DefaultRootWindow(display), &root, &child, &x, &y, &win_x, &win_y, &mask)
+            && (x != last_x || y != last_y))
+        {
+            MSLLHOOKSTRUCT info = { x, y, 0, 0, 0, 0 };
+            last_x = x;
+            last_y = y;
+            hook_proc(HC_ACTION, WM_MOUSEMOVE, (intptr_t)&info);
+        }
+        usleep(20000);
+    }
+    if (display)
+        XCloseDisplay(display);
+    return NULL;
+}
+
+void *SetWindowsHookExW(int id, HOOKPROC proc, void *module, unsigned int thread)
+{
+    if (id != WH_MOUSE_LL || hook_running)
+        return NULL;
+    hook_proc = proc;
+    hook_running = 1;
+    if (pthread_create(&hook_thread, NULL, follow_pointer, NULL) != 0)
+    {
+        hook_running = 0;
+        return NULL;
+    }
+    return &hook_proc;
+}
+
+int UnhookWindowsHookEx(void *hook)
+{
+    if (hook != &hook_proc || !hook_running)
+        return 0;
+    hook_running = 0;
+    pthread_join(hook_thread, NULL);
+    return 1;
+}
+
+intptr_t CallNextHookEx(void *hook, int code, uintptr_t wParam, intptr_t lParam)
+{
+    return 0;
+}
+
+/* X windows have no system menu: the editor's extra item is accepted and never chosen. */
+void *GetSystemMenu(void *window, int revert)
+{
+    static int menu;
+    return &menu;
+}
+
+int AppendMenuW(void *menu, unsigned int flags, uintptr_t id, const unsigned short *text)
+{
+    return 1;
 }
