@@ -8,7 +8,7 @@ namespace AutoClick
     /// The program's options. From the editor it shows them all; from the run screen only those
     /// that shape a run.
     /// </summary>
-    public class OptionsForm : Form
+    public class OptionsForm : StepForm
     {
         private bool m_editor;
         private GroupBox RunGroup;
@@ -34,8 +34,6 @@ namespace AutoClick
         private NumericUpDown ButtonWidthEdit;
         private Label ButtonHeightLabel;
         private NumericUpDown ButtonHeightEdit;
-        private Button OKButton;
-        private Button ButtonCancel;
 
         public OptionsForm()
         {
@@ -122,8 +120,6 @@ namespace AutoClick
             this.ButtonWidthEdit = new NumericUpDown();
             this.ButtonHeightLabel = new Label();
             this.ButtonHeightEdit = new NumericUpDown();
-            this.OKButton = new Button();
-            this.ButtonCancel = new Button();
             ((ISupportInitialize)this.ProgressDelayEdit).BeginInit();
             ((ISupportInitialize)this.RepeatCountEdit).BeginInit();
             ((ISupportInitialize)this.RepeatDelayEdit).BeginInit();
@@ -356,44 +352,12 @@ namespace AutoClick
             this.ButtonHeightEdit.Size = new Size(90, 20);
             this.ButtonHeightEdit.TabIndex = 23;
             // 
-            // OKButton
-            // 
-            this.OKButton.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
-            this.OKButton.DialogResult = DialogResult.OK;
-            this.OKButton.Location = new Point(222, 472);
-            this.OKButton.Name = "OKButton";
-            this.OKButton.Size = new Size(75, 23);
-            this.OKButton.TabIndex = 24;
-            this.OKButton.Text = "OK";
-            this.OKButton.UseVisualStyleBackColor = true;
-            // 
-            // ButtonCancel
-            // 
-            this.ButtonCancel.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
-            this.ButtonCancel.DialogResult = DialogResult.Cancel;
-            this.ButtonCancel.Location = new Point(303, 472);
-            this.ButtonCancel.Name = "ButtonCancel";
-            this.ButtonCancel.Size = new Size(75, 23);
-            this.ButtonCancel.TabIndex = 25;
-            this.ButtonCancel.Text = "Cancel";
-            this.ButtonCancel.UseVisualStyleBackColor = true;
-            // 
             // OptionsForm
             // 
-            this.AcceptButton = this.OKButton;
-            this.AutoScaleDimensions = new SizeF(6F, 13F);
-            this.AutoScaleMode = AutoScaleMode.Font;
-            this.CancelButton = this.ButtonCancel;
             this.ClientSize = new Size(390, 507);
             this.Controls.Add(this.RunGroup);
             this.Controls.Add(this.EditorGroup);
-            this.Controls.Add(this.OKButton);
-            this.Controls.Add(this.ButtonCancel);
-            this.FormBorderStyle = FormBorderStyle.FixedDialog;
-            this.MaximizeBox = false;
-            this.MinimizeBox = false;
             this.Name = "OptionsForm";
-            this.StartPosition = FormStartPosition.CenterParent;
             this.Text = "Options";
             ((ISupportInitialize)this.ProgressDelayEdit).EndInit();
             ((ISupportInitialize)this.RepeatCountEdit).EndInit();

@@ -42,14 +42,7 @@ namespace AutoClick
         /// </summary>
         public void PopulateActionsCombo(IEnumerator myEnum)
         {
-            while (myEnum.MoveNext())
-            {
-                ActionItem ai = myEnum.Current as ActionItem;
-                if (!ai.IsSpecial())
-                    this.ActionComboList.Items.Add(ai.Name);
-            }
-            if (this.ActionComboList.Items.Count > 0)
-                this.ActionComboList.SelectedIndex = 0;
+            PopulateActions(this.ActionComboList, myEnum);
         }
 
         public void PopulateForm(SeenStringAction ssa)

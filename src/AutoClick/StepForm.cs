@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -36,6 +37,22 @@ namespace AutoClick
         {
             edit.Minimum = 0;
             edit.Maximum = uint.MaxValue;
+        }
+
+        /// <summary>
+        /// Lists the actions a step can call (break and spacer rows left out) and selects the
+        /// first.
+        /// </summary>
+        protected static void PopulateActions(ComboBox actionCombo, IEnumerator actions)
+        {
+            while (actions.MoveNext())
+            {
+                ActionItem ai = actions.Current as ActionItem;
+                if (!ai.IsSpecial())
+                    actionCombo.Items.Add(ai.Name);
+            }
+            if (actionCombo.Items.Count > 0)
+                actionCombo.SelectedIndex = 0;
         }
 
         /// <summary>
