@@ -367,17 +367,8 @@ public class SystemOptions
     /// </summary>
     public string GetTransformedText(ActionItem ai, string text)
     {
-        if (text == null)
+        return ReplaceVariables(text, delegate(StringVariable variable, string name)
         {
-            return null;
-        }
-        return Regex.Replace(text, @"\{\w+\}", delegate(Match m)
-        {
-            StringVariable variable = m_variables[m.Value] as StringVariable;
-            if (variable == null)
-            {
-                return m.Value;
-            }
             string value = variable.GetVariable(ai) ?? string.Empty;
             if (variable.CanIncrement())
             {
@@ -393,6 +384,18 @@ public class SystemOptions
     /// </summary>
     public string GetPreviewText(ActionItem ai, string text)
     {
+        return ReplaceVariables(text, delegate(StringVariable variable, string name)
+        {
+            return variable.CanPreview() ? variable.GetDescriptiveVariable(ai, true) : name;
+        });
+    }
+
+    /// <summary>
+    /// Replaces each variable named in text by what value gives for it; names that are not
+    /// variables stay as written.
+    /// </summary>
+    private string ReplaceVariables(string text, Func<StringVariable, string, string> value)
+    {
         if (text == null)
         {
             return null;
@@ -400,7 +403,7 @@ public class SystemOptions
         return Regex.Replace(text, @"\{\w+\}", delegate(Match m)
         {
             StringVariable variable = m_variables[m.Value] as StringVariable;
-            return variable != null && variable.CanPreview() ? variable.GetDescriptiveVariable(ai, true) : m.Value;
+            return variable == null ? m.Value : value(variable, m.Value);
         });
     }
 
