@@ -249,6 +249,7 @@ namespace AutoClick.Tests
             Thread.Sleep(200);
             AnswerMessage();
             Key(Keys.Space);
+            Application.DoEvents();
             Assert.Equal("Click Position (321,123)", Rows(Steps));
             Assert.Equal(new[] { "Setup Complete" }, m_messages);
             Assert.True(Actions.Enabled);

@@ -1782,7 +1782,7 @@ namespace AutoClick
 
                         m_origin_x = m_movestart_x;
                         m_origin_y = m_movestart_y;
-                        e.Handled = true;
+                        e.SuppressKeyPress = true;
                         return;
                     }
 
@@ -1839,9 +1839,9 @@ namespace AutoClick
                     StopMouseMonitoring();
                 }
 
-                // Every key is marked handled while recording moves, so no other control sees D,
-                // U, C or SPACE.
-                e.Handled = true;
+                // Every key is marked handled, with its key press suppressed, while recording
+                // moves, so no other control sees D, U, C or SPACE.
+                e.SuppressKeyPress = true;
             }
             else if (m_recordPointStage > 0)
             {
@@ -1865,7 +1865,7 @@ namespace AutoClick
 
                                 m_origin_x = global_x;
                                 m_origin_y = global_y;
-                                e.Handled = true;
+                                e.SuppressKeyPress = true;
                                 return;
                             }
                             else
@@ -1898,11 +1898,16 @@ namespace AutoClick
                         }
                         else
                         {
-                            MessageBox.Show(
-                                "All click points have now been set", "Setup Complete", MessageBoxButtons.OK, MessageBoxIcon.Information
-                            );
+                            // The message waits until this key is handled, so that the key press
+                            // still queued behind it is suppressed and opens nothing meanwhile.
+                            BeginInvoke(new MethodInvoker(delegate
+                            {
+                                MessageBox.Show(
+                                    "All click points have now been set", "Setup Complete", MessageBoxButtons.OK, MessageBoxIcon.Information
+                                );
 
-                            StatusLabel.Text = "";
+                                StatusLabel.Text = "";
+                            }));
                         }
                     }
                     else
@@ -1912,7 +1917,7 @@ namespace AutoClick
                     }
                 }
 
-                e.Handled = true;
+                e.SuppressKeyPress = true;
             }
             else if (e.KeyCode == Keys.F5)
             {
