@@ -178,6 +178,34 @@ namespace AutoClick.Tests
             Assert.Equal("Mouse Down", Rows(Steps));
         }
 
+        [Fact]
+        public void MovedActionsStaySelectedAndKeepTheirSteps()
+        {
+            AddAction("Alpha");
+            AddStep("Mouse Down");
+            AddAction("Beta");
+            AddStep("Mouse Up");
+            AddAction("Gamma");
+            AddStep("Empty Clipboard");
+            Select(2);
+            Handle("moveUpToolStripMenuItem_Click");
+            Handle("moveUpToolStripMenuItem_Click");
+            Assert.Equal("Gamma|Alpha|Beta", Rows(Actions));
+            Assert.Equal(new[] { 0 }, Actions.SelectedIndices.Cast<int>());
+
+            AnswerFileDialog(m_file);
+            Handle("saveConfigurationAsToolStripMenuItem_Click");
+            AnswerFileDialog(m_file);
+            Handle("loadConfigurationToolStripMenuItem_Click");
+            Assert.Equal("Gamma|Alpha|Beta", Rows(Actions));
+            Assert.Equal(new[] { "Empty Clipboard", "Mouse Down", "Mouse Up" }, Enumerable.Range(0, 3).Select(row => { Select(row); return Rows(Steps); }));
+
+            Select(0, 1);
+            Handle("moveDownToolStripMenuItem_Click");
+            Assert.Equal("Beta|Gamma|Alpha", Rows(Actions));
+            Assert.Equal(new[] { 1, 2 }, Actions.SelectedIndices.Cast<int>());
+        }
+
         private object GetFirstStep(string action)
         {
             System.Collections.IEnumerator steps;

@@ -2895,6 +2895,10 @@ namespace AutoClick
                     actionsListBox.Items.RemoveAt(p1);
                     actionsListBox.Items.Insert(after, ea);
 
+                    // The moved block is selected again at its new place, p1 to after - 1.
+                    actionsListBox.ClearSelected();
+                    for (i = p1; i < after; ++i) actionsListBox.SetSelected(i, true);
+
                     m_internalListChange = false;
                 }
             }
@@ -2941,6 +2945,9 @@ namespace AutoClick
                         m_internalListChange = true;
                         actionsListBox.Items.RemoveAt(p1);
                         actionsListBox.Items.Insert(before, ea);
+
+                        actionsListBox.ClearSelected();
+                        for (i = before + 1; i <= p1; ++i) actionsListBox.SetSelected(i, true);
 
                         m_internalListChange = false;
                     }
