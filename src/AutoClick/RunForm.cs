@@ -1150,6 +1150,10 @@ namespace AutoClick
 			
 			if (WindowState != FormWindowState.Minimized) StoreSize();
 			
+			// The tray icon goes now, so that none is left to be finalized after the owner has
+			// ended the message loop.
+			AutoClickNotify.Dispose();
+			
 			// We don't want this running in any circumstances ...
 			
 			m_abortAction = true;
