@@ -42,6 +42,7 @@ namespace AutoClick.Tests
         private void Key(Keys key)
         {
             Handle("AutoClickForm_KeyDown", new KeyEventArgs(key));
+            Handle("AutoClickForm_KeyUp", new KeyEventArgs(key));
         }
 
         private T Field<T>(string name)
@@ -277,7 +278,6 @@ namespace AutoClick.Tests
             Thread.Sleep(200);
             AnswerMessage();
             Key(Keys.Space);
-            Application.DoEvents();
             Assert.Equal("Click Position (321,123)", Rows(Steps));
             Assert.Equal(new[] { "Setup Complete" }, m_messages);
             Assert.True(Actions.Enabled);

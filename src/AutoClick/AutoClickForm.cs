@@ -104,6 +104,7 @@ namespace AutoClick
         private int m_lastSelected;
         private uint m_recordPointStage;
         private uint m_recordMovesStage;
+        private bool m_showSetupComplete;
         private OffsetAction m_recordAction;
         private Point m_lastEventPopupPosition;
         private bool m_active;
@@ -1141,6 +1142,7 @@ namespace AutoClick
             this.Activated += new System.EventHandler(this.AutoClickForm_Activated);
             this.Deactivate += new System.EventHandler(this.AutoClickForm_Deactivate);
             this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.AutoClickForm_KeyDown);
+            this.KeyUp += new System.Windows.Forms.KeyEventHandler(this.AutoClickForm_KeyUp);
             this.ActionsPopupMenu.ResumeLayout(false);
             this.EventPopupMenu.ResumeLayout(false);
             this.MainMenu.ResumeLayout(false);
@@ -1898,16 +1900,9 @@ namespace AutoClick
                         }
                         else
                         {
-                            // The message waits until this key is handled, so that the key press
-                            // still queued behind it is suppressed and opens nothing meanwhile.
-                            BeginInvoke(new MethodInvoker(delegate
-                            {
-                                MessageBox.Show(
-                                    "All click points have now been set", "Setup Complete", MessageBoxButtons.OK, MessageBoxIcon.Information
-                                );
-
-                                StatusLabel.Text = "";
-                            }));
+                            // The message waits for this key's key-up (AutoClickForm_KeyUp), so
+                            // that neither its key press nor its key-up reaches the message.
+                            m_showSetupComplete = true;
                         }
                     }
                     else
@@ -1923,6 +1918,27 @@ namespace AutoClick
             {
                 GoButton_Click(sender, e);
                 e.Handled = true;
+            }
+        }
+
+        private void AutoClickForm_KeyUp(object sender, KeyEventArgs e)
+        {
+            // Under Mono a focused button clicks on a SPACE key-up even when it is disabled and
+            // never saw the key-down, so the key-ups of the recording keys are handled here too.
+            if (m_recordMovesStage > 0 || m_recordPointStage > 0 || m_showSetupComplete)
+            {
+                e.Handled = true;
+            }
+
+            if (m_showSetupComplete)
+            {
+                m_showSetupComplete = false;
+
+                MessageBox.Show(
+                    "All click points have now been set", "Setup Complete", MessageBoxButtons.OK, MessageBoxIcon.Information
+                );
+
+                StatusLabel.Text = "";
             }
         }
 
