@@ -193,13 +193,15 @@ namespace AutoClick.Tests
             Handle("moveUpToolStripMenuItem_Click");
             Assert.Equal("Gamma|Alpha|Beta", Rows(Actions));
             Assert.Equal(new[] { 0 }, Actions.SelectedIndices.Cast<int>());
+            AddStep("Mouse Up");
+            Select(1);
 
             AnswerFileDialog(m_file);
             Handle("saveConfigurationAsToolStripMenuItem_Click");
             AnswerFileDialog(m_file);
             Handle("loadConfigurationToolStripMenuItem_Click");
             Assert.Equal("Gamma|Alpha|Beta", Rows(Actions));
-            Assert.Equal(new[] { "Empty Clipboard", "Mouse Down", "Mouse Up" }, Enumerable.Range(0, 3).Select(row => { Select(row); return Rows(Steps); }));
+            Assert.Equal(new[] { "Empty Clipboard|Mouse Up", "Mouse Down", "Mouse Up" }, Enumerable.Range(0, 3).Select(row => { Select(row); return Rows(Steps); }));
 
             Select(0, 1);
             Handle("moveDownToolStripMenuItem_Click");

@@ -2870,7 +2870,8 @@ namespace AutoClick
                 int m = m_lastSelected;
 
                 // The shown events are saved to the map first, and m_lastSelected is cleared,
-                // because after the move that index no longer points at the same action.
+                // because after the move that index no longer points at the same action; it is
+                // set again to the action's new index once the rows have moved.
                 if (m >= 0)
                 {
                     UpdateEventsMap(m);
@@ -2914,6 +2915,7 @@ namespace AutoClick
                     // The moved block is selected again at its new place, p1 to after - 1.
                     actionsListBox.ClearSelected();
                     for (i = p1; i < after; ++i) actionsListBox.SetSelected(i, true);
+                    if (m >= 0) m_lastSelected = p1;
 
                     m_internalListChange = false;
                 }
@@ -2964,6 +2966,7 @@ namespace AutoClick
 
                         actionsListBox.ClearSelected();
                         for (i = before + 1; i <= p1; ++i) actionsListBox.SetSelected(i, true);
+                        if (m >= 0) m_lastSelected = p1;
 
                         m_internalListChange = false;
                     }
