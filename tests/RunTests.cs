@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -99,6 +100,40 @@ namespace AutoClick.Tests
         private class Completion : RunFormCompletedCallback
         {
             public override void Completed() { }
+        }
+
+        private static void Handle(Form form, string handler, EventArgs e)
+        {
+            form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, e });
+        }
+
+        [Fact]
+        public void ShortcutRecordedWithCtrlPlaysOnlyWithCtrl()
+        {
+            ActionItem recorded;
+            using (var edit = new EditActionForm())
+            {
+                edit.PopulateForm(new ActionItem("Play"), 75, 23);
+                Handle(edit, "SetShortcutButton_Click", EventArgs.Empty);
+                Handle(edit, "EditActionForm_KeyDown", new KeyEventArgs(Keys.Control | Keys.F));
+                Handle(edit, "SetShortcutButton_Click", EventArgs.Empty);
+                Assert.Equal("Ctrl + F", edit.Controls.Find("ShortcutKeyTextBox", true)[0].Text);
+                recorded = edit.GetActionItem();
+            }
+
+            var options = new SystemOptions();
+            options.Interruptable = false;
+            var list = new ListBox();
+            var setup = new SystemSetup(options, list);
+            ConfigurationTests.AddAction(list, setup, recorded, Step(new ClickAction()));
+            using (var runForm = new RunForm())
+            {
+                runForm.Setup(new Completion(), "", "", setup, options);
+                runForm.Show();
+                Assert.Empty(StandIn.Capture(() => Handle(runForm, "RunForm_KeyDown", new KeyEventArgs(Keys.F))));
+                Assert.Equal(new[] { "mouse left down", "mouse left up" },
+                    StandIn.Capture(() => Handle(runForm, "RunForm_KeyDown", new KeyEventArgs(Keys.Control | Keys.F))));
+            }
         }
 
         [Fact]

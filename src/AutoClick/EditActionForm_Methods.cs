@@ -54,13 +54,13 @@ namespace AutoClick
 
 		/// <summary>
 		/// KeyPreview routes keys here first. Marking the key as handled stops it from reaching the
-		/// focused control.
+		/// focused control. Ctrl and Alt are kept with the key, as the run screen matches them.
 		/// </summary>
 		private void EditActionForm_KeyDown(object sender, KeyEventArgs e)
 		{
 			if (m_recordShortcut)
 			{
-				RecordShortcutKey(e.KeyCode);
+				RecordShortcutKey(e.KeyCode | (e.Modifiers & (Keys.Control | Keys.Alt)));
 				e.Handled = true;
 			}
 		}
@@ -83,6 +83,7 @@ namespace AutoClick
 				m_customForeColor = true;
 				PreviewButton.ForeColor = cd.Color;
 			}
+			cd.Dispose();
 		}
 
 		private void BackgroundColourSelect_Click(object sender, EventArgs e)
@@ -94,6 +95,7 @@ namespace AutoClick
 				m_customBackColor = true;
 				PreviewButton.BackColor = cd.Color;
 			}
+			cd.Dispose();
 		}
 
 		/// <summary>
@@ -159,6 +161,7 @@ namespace AutoClick
 				SetupButtonIcon(od.FileName);
 				UpdatePreviewText();
 			}
+			od.Dispose();
 
 		}
 

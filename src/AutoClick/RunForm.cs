@@ -650,6 +650,8 @@ namespace AutoClick
 			{
 				try
 				{
+					// The static event would otherwise keep this form alive and call it once disposed.
+					SystemEvents.DisplaySettingsChanged -= new EventHandler(RunForm_DisplayChanged);
 					if (components != null) 
 					{
 						components.Dispose();
@@ -1060,7 +1062,7 @@ namespace AutoClick
 		
 		private void RunForm_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
 		{
-			ProcessEventFromKey(e.KeyCode);
+			ProcessEventFromKey(e.KeyCode | (e.Modifiers & (Keys.Control | Keys.Alt)));
 		}
 		
 		private void DynamicButton_Click(object sender, System.EventArgs e)
@@ -1191,6 +1193,7 @@ namespace AutoClick
 			{
 				of.ApplyOptions(m_systemOptions);
 			}
+			of.Dispose();
 			
 			this.TopMost = tmFlag;
 		}
