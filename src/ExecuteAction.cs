@@ -76,7 +76,7 @@ public class ExecuteAction
 	/// </summary>
 	public override bool Equals(object obj)
 	{
-		if (obj.GetType() != base.GetType())
+		if (obj == null || obj.GetType() != base.GetType())
 		{
 			return false;
 		}

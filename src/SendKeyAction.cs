@@ -284,9 +284,7 @@ public class SendKeyAction : ExecuteAction
             case eSendKey.SK_TAB:                        { return "Tab"; }
             case eSendKey.SK_ESCAPE:                        { return "Escape"; }
             case eSendKey.SK_PRIOR:                        { return "Page Up"; }
-            // This label is different from the enum member name, so it should not be used to work
-            // out which key is meant.
-            case eSendKey.SK_NEXT:                        { return "Page End"; }
+            case eSendKey.SK_NEXT:                        { return "Page Down"; }
             case eSendKey.SK_END:                        { return "End"; }
             case eSendKey.SK_HOME:                        { return "Home"; }
             case eSendKey.SK_LEFT:                        { return "Left Arrow"; }

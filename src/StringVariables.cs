@@ -281,7 +281,7 @@ class MatchStringVariable : StringVariable {
             v1 = "<none>";
         } else {
             v1 = this.m_match;
-            v1 = v1.Replace('\u0A0D', ' ');
+            v1 = v1.Replace('\t', ' ');
             v1 = v1.Replace('\n', ' ');
             v1 = v1.Replace('\r', ' ');
         }

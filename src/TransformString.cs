@@ -49,7 +49,7 @@ public class TransformString
 
 	public override bool Equals(object obj)
 	{
-		if (obj.GetType() != base.GetType())
+		if (obj == null || obj.GetType() != base.GetType())
 		{
 			return false;
 		}

@@ -2802,6 +2802,12 @@ namespace AutoClick
 
                 e.Graphics.DrawString(actionsListBox.Items[e.Index].ToString(), f, mybrush, r, sf);
 
+                // The strikeout font was made for this row alone.
+                if (f != e.Font)
+                {
+                    f.Dispose();
+                }
+
                 sf.Alignment = b;
 
                 e.DrawFocusRectangle();
@@ -3125,16 +3131,23 @@ namespace AutoClick
             // key presses are not reaching the recorder.
             if (m_active)
             {
-                sbdevent.Graphics.FillRectangle(new SolidBrush(MainStatus.BackColor), sbdevent.Bounds);
+                using (SolidBrush brush = new SolidBrush(MainStatus.BackColor))
+                {
+                    sbdevent.Graphics.FillRectangle(brush, sbdevent.Bounds);
+                }
             }
             else
             {
-                sbdevent.Graphics.FillRectangle(new SolidBrush(Color.LightPink), sbdevent.Bounds);
+                sbdevent.Graphics.FillRectangle(Brushes.LightPink, sbdevent.Bounds);
             }
 
             RectangleF rect = sbdevent.Bounds;
 
-            sbdevent.Graphics.DrawString(ActivePanel.Text, MainStatus.Font, new SolidBrush(MainStatus.ForeColor), rect, stringformat);
+            using (SolidBrush brush = new SolidBrush(MainStatus.ForeColor))
+            {
+                sbdevent.Graphics.DrawString(ActivePanel.Text, MainStatus.Font, brush, rect, stringformat);
+            }
+            stringformat.Dispose();
         }
 
         private void AutoClickForm_Activated(object sender, EventArgs e)

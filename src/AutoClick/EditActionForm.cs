@@ -73,7 +73,7 @@ namespace AutoClick
 
 		/// <summary>
 		/// Does not touch the width and height editors, the icon controls or EnabledCheckBox
-		/// itself.
+		/// itself. The button name and colour controls stay off while Add Button is unchecked.
 		/// </summary>
 		private void EnableControls(bool f)
 		{
@@ -81,10 +81,10 @@ namespace AutoClick
 			SetShortcutButton.Enabled = f;
 			RemoveShortcutButton.Enabled = f;
 			AddButtonCheckBox.Enabled = f;
-			ButtonNameTextBox.Enabled = f;
-			TextColourSelect.Enabled = f;
-			BackgroundColourSelect.Enabled = f;
-			ResetColours.Enabled = f;
+			ButtonNameTextBox.Enabled = f && AddButtonCheckBox.Checked;
+			TextColourSelect.Enabled = f && AddButtonCheckBox.Checked;
+			BackgroundColourSelect.Enabled = f && AddButtonCheckBox.Checked;
+			ResetColours.Enabled = f && AddButtonCheckBox.Checked;
 			PreviewButton.Enabled = f;
 		}
 
