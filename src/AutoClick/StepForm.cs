@@ -31,6 +31,18 @@ namespace AutoClick
         }
 
         /// <summary>
+        /// The dialog is kept on the screen. Mono centres it on its parent without that, which
+        /// puts it partly off the screen over the small run screen.
+        /// </summary>
+        protected override void OnShown(EventArgs e)
+        {
+            Rectangle area = Screen.FromControl(this).WorkingArea;
+            this.Location = new Point(Math.Max(area.Left, Math.Min(this.Left, area.Right - this.Width)),
+                Math.Max(area.Top, Math.Min(this.Top, area.Bottom - this.Height)));
+            base.OnShown(e);
+        }
+
+        /// <summary>
         /// A NumericUpDown over the whole range of a uint step setting.
         /// </summary>
         protected static void SetUIntRange(NumericUpDown edit)
