@@ -2755,6 +2755,7 @@ namespace AutoClick
             {
                 of.ApplyOptions(m_systemOptions);
             }
+            of.Dispose();
         }
 
         private void actionsListBox_DrawItem(object sender, DrawItemEventArgs e)
