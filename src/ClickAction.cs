@@ -22,10 +22,9 @@ public partial class ClickAction : ExecuteAction
 	/// </summary>
 	public override string ToString()
 	{
-		uint delay = this.m_delay;
-		if (delay > 0u)
+		if (this.m_delay > 0u)
 		{
-			return "Click Mouse (" + delay + ")";
+			return "Click Mouse (" + this.m_delay + ")";
 		}
 		return "Click Mouse";
 	}
@@ -47,11 +46,9 @@ public partial class ClickAction : ExecuteAction
 	/// </summary>
 	public override void WriteXmlConfiguration(XmlTextWriter w)
 	{
-		uint delay = this.m_delay;
-		if (delay > 0u)
+		if (this.m_delay > 0u)
 		{
-			uint num = delay;
-			w.WriteElementString("Delay", num.ToString());
+			w.WriteElementString("Delay", this.m_delay.ToString());
 		}
 	}
 

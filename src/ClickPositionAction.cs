@@ -51,11 +51,9 @@ public partial class ClickPositionAction : OffsetAction
 	/// </summary>
 	public override void WriteXmlConfiguration(XmlTextWriter w)
 	{
-		uint delay = this.m_delay;
-		if (delay > 0u)
+		if (this.m_delay > 0u)
 		{
-			uint num = delay;
-			w.WriteElementString("Delay", num.ToString());
+			w.WriteElementString("Delay", this.m_delay.ToString());
 		}
 		base.WriteXmlConfiguration(w);
 	}

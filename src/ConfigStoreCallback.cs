@@ -3,11 +3,7 @@ public abstract class ConfigStoreCallback : System.IDisposable
     public abstract void SaveEntry(string field, int value);
     public abstract void SaveEntry(string field, string value);
     public abstract void DeleteEntry(string field);
-    /// <summary>
-    /// U1 marshals these bools as a single byte instead of the default four-byte Win32 BOOL.
-    /// </summary>
-    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    public abstract bool RegistryWrite([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool registryFlag);
+    public abstract bool RegistryWrite(bool registryFlag);
 
     void Destroy()
     {
@@ -15,7 +11,7 @@ public abstract class ConfigStoreCallback : System.IDisposable
     public ConfigStoreCallback()
     {
     }
-    protected virtual void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
+    protected virtual void Dispose(bool disposing)
     {
     }
     public void Dispose()

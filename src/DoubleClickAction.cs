@@ -26,12 +26,11 @@ public partial class DoubleClickAction : ExecuteAction
 	/// </summary>
 	public override string ToString()
 	{
-		uint delay = this.m_delay;
-		if (delay <= 0u && this.m_clickDelay <= 0u)
+		if (this.m_delay <= 0u && this.m_clickDelay <= 0u)
 		{
 			return "Double Click Mouse";
 		}
-		return "Double Click Mouse (" + delay + "," + this.m_clickDelay + ")";
+		return "Double Click Mouse (" + this.m_delay + "," + this.m_clickDelay + ")";
 	}
 
 	public override ExecuteAction Copy()
@@ -57,17 +56,13 @@ public partial class DoubleClickAction : ExecuteAction
 	/// </summary>
 	public override void WriteXmlConfiguration(XmlTextWriter w)
 	{
-		uint delay = this.m_delay;
-		if (delay > 0u)
+		if (this.m_delay > 0u)
 		{
-			uint num = delay;
-			w.WriteElementString("Delay", num.ToString());
+			w.WriteElementString("Delay", this.m_delay.ToString());
 		}
-		delay = this.m_clickDelay;
-		if (delay > 0u)
+		if (this.m_clickDelay > 0u)
 		{
-			uint num2 = delay;
-			w.WriteElementString("ClickDelay", num2.ToString());
+			w.WriteElementString("ClickDelay", this.m_clickDelay.ToString());
 		}
 	}
 

@@ -76,7 +76,7 @@ public class ExecuteAction
 	/// </summary>
 	public override bool Equals(object obj)
 	{
-		if (obj == null || obj.GetType() != base.GetType())
+		if (obj == null || obj.GetType() != this.GetType())
 		{
 			return false;
 		}
@@ -241,7 +241,11 @@ public class ExecuteAction
 		{
 			return ExecuteAction.eActionType.ACTION_RECORDPOSITION;
 		}
-		return (s != "MegaClick") ? ExecuteAction.eActionType.ACTION_COUNT : ExecuteAction.eActionType.ACTION_MEGACLICK;
+		if (s == "MegaClick")
+		{
+			return ExecuteAction.eActionType.ACTION_MEGACLICK;
+		}
+		return ExecuteAction.eActionType.ACTION_COUNT;
 	}
 
 	/// <summary>

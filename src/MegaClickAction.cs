@@ -30,19 +30,15 @@ public class MegaClickAction : ExecuteAction {
 
     public override string ToString ()
     {
-        uint delay = m_delay;
-
         // Delays are shown only when either is nonzero, e.g. count 5, delay 0, click delay 20
         // gives "Mega Click Mouse x5 (0,20)".
-        if (delay > 0 || m_clickDelay > 0) 
+        if (m_delay > 0 || m_clickDelay > 0) 
         {
-            string text = "Mega Click Mouse x" + m_count + " (" + delay + "," + m_clickDelay + ")";
-            return text;
+            return "Mega Click Mouse x" + m_count + " (" + m_delay + "," + m_clickDelay + ")";
         }
         else
         {
-            string text = "Mega Click Mouse x" + m_count;
-            return text;
+            return "Mega Click Mouse x" + m_count;
         }
     }   
 
@@ -73,28 +69,19 @@ public class MegaClickAction : ExecuteAction {
 
     public override void WriteXmlConfiguration(XmlTextWriter w)
     {
+        // Count is always written, even when it is zero.
+        w.WriteElementString("Count", m_count.ToString());
+
+        // A zero delay is not written, so a missing Delay element means 0.
+        if (m_delay > 0)
         {
-            // Count is always written, even when it is zero.
-            uint count = m_count;
-            w.WriteElementString("Count", count.ToString());
+            w.WriteElementString("Delay", m_delay.ToString());
         }
 
+        // As with Delay, a missing ClickDelay element means 0.
+        if (m_clickDelay > 0)
         {
-            uint delay = m_delay;
-            // A zero delay is not written, so a missing Delay element means 0.
-            if (delay > 0)
-            {
-                w.WriteElementString("Delay", delay.ToString());
-            }
-        }
-
-        {
-            uint clickdelay = m_clickDelay;
-            // As with Delay, a missing ClickDelay element means 0.
-            if (clickdelay > 0)
-            {
-                w.WriteElementString("ClickDelay", clickdelay.ToString());
-            }
+            w.WriteElementString("ClickDelay", m_clickDelay.ToString());
         }
     }
 

@@ -27,12 +27,11 @@ public partial class MoveMouseAction : OffsetAction
 	{
 		if (this.m_setup)
 		{
-			uint period = this.m_period;
-			if (period == 0u)
+			if (this.m_period == 0u)
 			{
 				return string.Format("Move Mouse ({0},{1} instantly)", this.m_xpos, this.m_ypos);
 			}
-			return string.Format("Move Mouse ({0},{1} over {2}ms)", this.m_xpos, this.m_ypos, period);
+			return string.Format("Move Mouse ({0},{1} over {2}ms)", this.m_xpos, this.m_ypos, this.m_period);
 		}
 		return "Move Mouse (uncalibrated)";
 	}
@@ -56,11 +55,9 @@ public partial class MoveMouseAction : OffsetAction
 	/// </summary>
 	public override void WriteXmlConfiguration(XmlTextWriter w)
 	{
-		uint period = this.m_period;
-		if (period > 0u)
+		if (this.m_period > 0u)
 		{
-			uint num = period;
-			w.WriteElementString("Period", num.ToString());
+			w.WriteElementString("Period", this.m_period.ToString());
 		}
 		base.WriteXmlConfiguration(w);
 	}

@@ -63,9 +63,7 @@ public partial class OffsetAction : ExecuteAction
 		}
 		if (this.m_setup)
 		{
-			int num = this.m_ypos;
-			int num2 = this.m_xpos;
-			w.WriteElementString("XY", num2.ToString() + "," + num.ToString());
+			w.WriteElementString("XY", this.m_xpos.ToString() + "," + this.m_ypos.ToString());
 		}
 	}
 
@@ -81,8 +79,8 @@ public partial class OffsetAction : ExecuteAction
 		{
 			return true;
 		}
-		string[] array = xy.Split(',');
-		return array.Length == 2 && int.TryParse(array[0], out this.m_xpos) && int.TryParse(array[1], out this.m_ypos);
+		string[] coordinates = xy.Split(',');
+		return coordinates.Length == 2 && int.TryParse(coordinates[0], out this.m_xpos) && int.TryParse(coordinates[1], out this.m_ypos);
 	}
 
 	/// <summary>

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Runtime.InteropServices;
 
 /// <summary>
 /// Step that presses one key, with Shift and Ctrl held if they are set, and a per-step delay.
@@ -504,13 +503,7 @@ public class SendKeyAction : ExecuteAction
 
     public eSendKey     GetKey() { return m_key; }
     public uint         GetDelay() { return m_delay; }
-    /// <summary>
-    /// U1 marshals the bool as one byte, so an unmanaged caller sees 0 or 1 rather than a four-byte
-    /// BOOL.
-    /// </summary>
-    [return: MarshalAs( UnmanagedType.U1 )]
     public bool         GetHoldShift() { return m_holdShift; }
-    [return: MarshalAs( UnmanagedType.U1 )]
     public bool         GetHoldControl() { return m_holdControl; }
 
     override public void WriteXmlConfiguration( System.Xml.XmlTextWriter w )

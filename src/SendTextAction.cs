@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Runtime.InteropServices;
 
 /// <summary>
 /// Step that types m_text into the active window; the text and transform fields come from
@@ -59,15 +58,8 @@ public class SendTextAction : TextSubstituter
     }
 
     public uint GetDelay() { return m_delay; }
-    /// <summary>
-    /// U1 marshals the bool as one byte, so an unmanaged caller sees 0 or 1 rather than a four-byte
-    /// BOOL.
-    /// </summary>
-    [return: MarshalAs( UnmanagedType.U1 )]
     public bool         GetSendReturn() { return m_sendReturn; }
-    [return: MarshalAs( UnmanagedType.U1 )]
     public bool         GetHoldShift() { return m_holdShift; }
-    [return: MarshalAs( UnmanagedType.U1 )]
     public bool         GetHoldControl() { return m_holdControl; }
 
     override public void WriteXmlConfiguration( System.Xml.XmlTextWriter w )

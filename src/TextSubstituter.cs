@@ -38,10 +38,9 @@ public partial class TextSubstituter : ExecuteAction
 	public string GetSubstitutedText(SystemOptions systemOptions, ActionItem ai)
 	{
 		string transformedText = systemOptions.GetTransformedText(ai, this.m_text);
-		TransformString.eTransformType transform = this.m_transform;
-		if (transform != TransformString.eTransformType.TRANSFORM_NONE)
+		if (this.m_transform != TransformString.eTransformType.TRANSFORM_NONE)
 		{
-			return TransformString.Transform(transform, transformedText);
+			return TransformString.Transform(this.m_transform, transformedText);
 		}
 		return transformedText;
 	}

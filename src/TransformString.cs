@@ -4,29 +4,29 @@ using System.Text;
 
 public class TransformString
 {
-	public TransformString(TransformString.eTransformType tt)
+	public TransformString(TransformString.eTransformType transformType)
 	{
-		this.m_tt = tt;
+		this.m_transformType = transformType;
 	}
 
 	/// <summary>
 	/// Only 0 to 6 pass the check. The uint cast makes negative values fail it too. The value is
 	/// stored first, and the check runs only in debug builds.
 	/// </summary>
-	public TransformString(int tt)
+	public TransformString(int transformType)
 	{
-		this.m_tt = (TransformString.eTransformType)tt;
-		Debug.Assert((uint)tt <= 6u);
+		this.m_transformType = (TransformString.eTransformType)transformType;
+		Debug.Assert((uint)transformType < (uint)TransformString.eTransformType.TRANSFORM_COUNT);
 	}
 
 	public TransformString.eTransformType GetTransformType()
 	{
-		return this.m_tt;
+		return this.m_transformType;
 	}
 
 	public override string ToString()
 	{
-		switch (this.m_tt)
+		switch (this.m_transformType)
 		{
 		case TransformString.eTransformType.TRANSFORM_NONE:
 			return "<none>";
@@ -49,12 +49,12 @@ public class TransformString
 
 	public override bool Equals(object obj)
 	{
-		if (obj == null || obj.GetType() != base.GetType())
+		if (obj == null || obj.GetType() != this.GetType())
 		{
 			return false;
 		}
 		TransformString transformString = (TransformString)obj;
-		return this.m_tt == transformString.m_tt;
+		return this.m_transformType == transformString.m_transformType;
 	}
 
 	/// <summary>
@@ -106,16 +106,20 @@ public class TransformString
 		{
 			return TransformString.eTransformType.TRANSFORM_CAMELCASE;
 		}
-		return (t != "Reverse") ? TransformString.eTransformType.TRANSFORM_NONE : TransformString.eTransformType.TRANSFORM_REVERSE;
+		if (t == "Reverse")
+		{
+			return TransformString.eTransformType.TRANSFORM_REVERSE;
+		}
+		return TransformString.eTransformType.TRANSFORM_NONE;
 	}
 
 	/// <summary>
 	/// ToLower and ToUpper follow the current culture. TRANSFORM_NONE and out-of-range values
 	/// return input unchanged, null included.
 	/// </summary>
-	public static string Transform(TransformString.eTransformType tt, string input)
+	public static string Transform(TransformString.eTransformType transformType, string input)
 	{
-		switch (tt)
+		switch (transformType)
 		{
 		case TransformString.eTransformType.TRANSFORM_LOWERCASE:
 			return input.ToLower();
@@ -126,33 +130,33 @@ public class TransformString
 		{
 			StringBuilder stringBuilder = new StringBuilder(input.Length);
 			CharEnumerator enumerator = input.GetEnumerator();
-			// flag marks the start of a word, meaning text start or just after whitespace. flag2
-			// stays true until the first word is capitalised. "hELLO wORLD" gives "Hello world"
+			// atWordStart marks the start of a word, meaning text start or just after whitespace.
+			// firstWord stays true until the first word is capitalised. "hELLO wORLD" gives "Hello world"
 			// for First and "Hello World" for All.
-			bool flag = true;
-			bool flag2 = true;
+			bool atWordStart = true;
+			bool firstWord = true;
 			while (enumerator.MoveNext())
 			{
 				char c = enumerator.Current;
 				if (char.IsWhiteSpace(c))
 				{
 					stringBuilder.Append(c);
-					flag = true;
+					atWordStart = true;
 				}
 				else
 				{
 					// Any non-whitespace character can start a word. So "(abc" stays "(abc",
 					// because the bracket takes the capital.
-					if (flag && (flag2 || tt == TransformString.eTransformType.TRANSFORM_CAPITALISE_ALL))
+					if (atWordStart && (firstWord || transformType == TransformString.eTransformType.TRANSFORM_CAPITALISE_ALL))
 					{
 						stringBuilder.Append(char.ToUpper(c));
-						flag2 = false;
+						firstWord = false;
 					}
 					else
 					{
 						stringBuilder.Append(char.ToLower(c));
 					}
-					flag = false;
+					atWordStart = false;
 				}
 			}
 			return stringBuilder.ToString();
@@ -163,15 +167,15 @@ public class TransformString
 			CharEnumerator enumerator = input.GetEnumerator();
 			// Only letters advance the counter, so the alternation runs across spaces and digits:
 			// "hello world" gives "HeLlO wOrLd".
-			uint num = 0u;
+			uint letterCount = 0u;
 			while (enumerator.MoveNext())
 			{
 				char c = enumerator.Current;
 				if (char.IsLetter(c))
 				{
-					uint num2 = num & 1u;
-					num += 1u;
-					if (num2 == 0u)
+					uint parity = letterCount & 1u;
+					letterCount += 1u;
+					if (parity == 0u)
 					{
 						stringBuilder.Append(char.ToUpper(c));
 					}
@@ -203,7 +207,7 @@ public class TransformString
 		}
 	}
 
-	private TransformString.eTransformType m_tt;
+	private TransformString.eTransformType m_transformType;
 
 	public enum eTransformType
 	{
