@@ -49,7 +49,7 @@ internal partial class Module1
     /// <summary>
     /// The low-level mouse hook the editor holds while it follows the pointer, or zero.
     /// </summary>
-    internal static IntPtr nf;
+    internal static IntPtr mouseHook;
 
     [DllImport("user32.dll", CharSet = CharSet.Unicode, EntryPoint = "SetWindowsHookExW")]
     internal static extern IntPtr SetWindowsHookEx(int idHook, HookProc lpfn, IntPtr hMod, uint dwThreadId);

@@ -19,19 +19,19 @@ namespace AutoClick
 
 		public AboutForm()
 		{
-			bool flag = false;
+			bool constructed = false;
 			try
 			{
 				this.InitializeComponent();
 				this.VersionLabel.Text = this.VersionLabel.Text + " 2.17";
-				this.AboutImage.Image = (Image)Module1.Load_clickymate_sm_jpg();
-				flag = true;
+				this.AboutImage.Image = Module1.Load_clickymate_sm_jpg();
+				constructed = true;
 			}
 			finally
 			{
 				// If InitializeComponent or the image load throws, the half-built form is disposed
 				// before the exception propagates.
-				if (!flag)
+				if (!constructed)
 				{
 					base.Dispose(true);
 				}
@@ -158,9 +158,7 @@ namespace AutoClick
 		private void EmailLink_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
 		{
 			// The mailto: prefix makes the shell open the default mail client for the address.
-			string str = "mailto:";
-			string text = this.EmailLink.Text;
-			global::System.Diagnostics.Process.Start(str + text);
+			global::System.Diagnostics.Process.Start("mailto:" + this.EmailLink.Text);
 		}
 
 		private void LicenseText_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)

@@ -232,10 +232,10 @@ namespace AutoClick
             // The hook handle is released only when one is held, and it is zeroed afterwards.
             // IsMonitoring reads this same handle, so zeroing it ends the position updates on the
             // timer.
-            if (Module1.nf != IntPtr.Zero)
+            if (Module1.mouseHook != IntPtr.Zero)
             {
-                Module1.UnhookWindowsHookEx(Module1.nf);
-                Module1.nf = IntPtr.Zero;
+                Module1.UnhookWindowsHookEx(Module1.mouseHook);
+                Module1.mouseHook = IntPtr.Zero;
             }
 
             ActivePanel.Text = string.Empty;
@@ -243,7 +243,7 @@ namespace AutoClick
 
         private bool IsMonitoring()
         {
-            return Module1.nf != IntPtr.Zero;
+            return Module1.mouseHook != IntPtr.Zero;
         }
 
         private void PositionMouse(Point pt)

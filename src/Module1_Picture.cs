@@ -13,19 +13,10 @@ internal partial class Module1
         // Holds the encoded picture, filled one element at a time below. Its contents must stay
         // unchanged while the returned bitmap is in use, because the stream built from it reads
         // this same array rather than a copy.
-        byte[] byteArray = null;
-
-        System.IO.MemoryStream tempStream = null;
-        System.Drawing.Bitmap Load_clickymate_sm_jpg = null;
-        // C# is case-sensitive, so this is a second local, separate from byteArray above. It is
-        // later pointed at the same array, not at a copy.
-        byte[] bytearray = null;
-        tempStream = null;
-        Load_clickymate_sm_jpg = null;
         // The length must be exactly one more than the highest index assigned below, 4625 + 1 =
         // 4626. A shorter array throws IndexOutOfRangeException partway through the fill. A longer
         // one leaves trailing zero bytes that become part of the data handed to the decoder.
-        byteArray = new byte[4626];
+        byte[] byteArray = new byte[4626];
         // Every index from 0 to 4625 is assigned exactly once, in ascending order. An index that
         // is skipped keeps the zero a new byte array starts with. Changing, inserting or removing
         // any single value alters what the decoder sees and can make the Bitmap constructor below
@@ -4660,21 +4651,16 @@ internal partial class Module1
         // 4625). Growing the table means raising the length given to new byte[] by the same
         // amount.
         byteArray[4625] = 217;
-        // Copies only the reference. Both locals now name one array of 4626 bytes, so a write
-        // through either is seen by the stream.
-        bytearray = byteArray;
         // MemoryStream(byte[]) wraps the given array without copying it and starts reading at
         // position 0. Its length is fixed at 4626 bytes and cannot grow.
-        tempStream = new MemoryStream(bytearray);
+        MemoryStream stream = new MemoryStream(byteArray);
         // Decodes the stream into a bitmap. It throws ArgumentException if the bytes are not a
         // picture format System.Drawing can read. GDI+ may go back to the source stream after
         // construction, so the stream and its array must stay open and unmodified for as long as
-        // the bitmap is used. Disposing tempStream here would break later drawing or saving of the
+        // the bitmap is used. Disposing the stream here would break later drawing or saving of the
         // returned bitmap.
-        Load_clickymate_sm_jpg = new System.Drawing.Bitmap(tempStream);
         // The caller gets the only reference to this bitmap. Each call returns a distinct
         // instance, so disposing one never affects bitmaps from earlier or later calls.
-        System.Drawing.Bitmap functionReturnValue = Load_clickymate_sm_jpg;
-        return functionReturnValue;
+        return new System.Drawing.Bitmap(stream);
     }
 }
