@@ -152,8 +152,7 @@ internal partial class Module1
         {
             return new CryptoStream(memoryStream, cryptAlgorithm.CreateDecryptor(key, IV), CryptoStreamMode.Read);
         }
-        CryptoStream cryptoStream = new CryptoStream(memoryStream, cryptAlgorithm.CreateEncryptor(key, IV), CryptoStreamMode.Write);
-        return cryptoStream;
+        return new CryptoStream(memoryStream, cryptAlgorithm.CreateEncryptor(key, IV), CryptoStreamMode.Write);
     }
 
     /// <summary>

@@ -84,23 +84,14 @@ class ArrayStringVariable : StringVariable {
     }
 
     public override string GetDescriptiveVariable(ActionItem ai, bool brief) {
-        string v1;
-        string v2;
-        int v3;
         if (brief) {
             return this.m_variableArray[this.m_index];
         }
         if (this.m_fixed) {
-            v1 = "String";
-            v2 = this.m_variableArray[this.m_index];
             // Labels are 1-based: index 0 is shown as "String1" or "Temp1".
-            v3 = this.m_index + 1;
-            return v1 + v3.ToString() + ": " + v2;
+            return "String" + (this.m_index + 1) + ": " + this.m_variableArray[this.m_index];
         }
-        v1 = "Temp";
-        v2 = this.m_variableArray[this.m_index];
-        v3 = this.m_index + 1;
-        return v1 + v3.ToString() + ": " + v2;
+        return "Temp" + (this.m_index + 1) + ": " + this.m_variableArray[this.m_index];
     }
 
     public override bool IsFixed() {
@@ -174,7 +165,7 @@ class NextStringVariable : StringVariable {
 
     public NextStringVariable(string variable, string[] variableArray) : base(variable) {
         this.m_variableArray = variableArray;
-        this.m_current = ((uint)0);
+        this.m_current = 0;
     }
 
     public override string GetVariable(ActionItem a) {
@@ -276,19 +267,19 @@ class MatchStringVariable : StringVariable {
     }
 
     public override string GetDescriptiveVariable(ActionItem ai, bool brief) {
-        string v1;
+        string match;
         if (System.String.IsNullOrWhiteSpace(this.m_match)) {
-            v1 = "<none>";
+            match = "<none>";
         } else {
-            v1 = this.m_match;
-            v1 = v1.Replace('\t', ' ');
-            v1 = v1.Replace('\n', ' ');
-            v1 = v1.Replace('\r', ' ');
+            match = this.m_match;
+            match = match.Replace('\t', ' ');
+            match = match.Replace('\n', ' ');
+            match = match.Replace('\r', ' ');
         }
         if (brief) {
-            return v1;
+            return match;
         }
-        return "Match: '" + v1 + "'";
+        return "Match: '" + match + "'";
     }
 
     public override bool IsSpecial() {
@@ -311,33 +302,20 @@ class DigitStringVariable : StringVariable {
     public DigitStringVariable(string variable, uint digits) : base(variable) {
         this.m_digits = digits;
         // The counter starts at 1, and Reset returns it to 1, not 0.
-        this.m_current = ((uint)1);
+        this.m_current = 1;
     }
 
     public override string GetVariable(ActionItem a) {
-        uint v1;
-        v1 = this.m_current;
         // "D" plus the digit count zero-pads to at least that width and never truncates: with 3
         // digits, 7 gives "007" and 1234 gives "1234"; 0 digits gives no padding.
-        return v1.ToString("D" + this.m_digits);
+        return this.m_current.ToString("D" + this.m_digits);
     }
 
     public override string GetDescriptiveVariable(ActionItem ai, bool brief) {
-        uint v2;
-        string v3;
-        uint v4;
-        uint v5;
-        string v6;
         if (brief) {
-            v5 = this.m_current;
-            return v5.ToString("D" + this.m_digits);
+            return this.m_current.ToString("D" + this.m_digits);
         }
-        v2 = this.m_digits;
-        v6 = "Counter (";
-        v5 = this.m_current;
-        v3 = v5.ToString("D" + v2);
-        v4 = v2;
-        return v6 + v4 + "): " + v3;
+        return "Counter (" + this.m_digits + "): " + this.m_current.ToString("D" + this.m_digits);
     }
 
     public override bool IsSpecial() {
@@ -408,28 +386,21 @@ class SeenCountStringVariable : StringVariable {
     }
 
     public override string GetVariable(ActionItem a) {
-        int v1;
         // Reads the shared list's current count on every call, so the value follows additions made
         // elsewhere to the same list.
-        v1 = this.m_seenList.Count;
-        return v1.ToString();
+        return this.m_seenList.Count.ToString();
     }
 
     public override string GetDescriptiveVariable(ActionItem ai, bool brief) {
-        string v1;
-        int v2;
         if (brief) {
             // The brief form shows an empty string for zero items, while GetVariable and the full
             // form show "0".
             if (this.m_seenList.Count == 0) {
                 return System.String.Empty;
             }
-            v2 = this.m_seenList.Count;
-            return v2.ToString();
+            return this.m_seenList.Count.ToString();
         }
-        v2 = this.m_seenList.Count;
-        v1 = v2.ToString();
-        return "Seen: " + v1;
+        return "Seen: " + this.m_seenList.Count;
     }
 
     public override bool IsSpecial() {
@@ -457,14 +428,12 @@ class ReplaceCharacterVariable : StringVariable {
     }
 
     public override string GetDescriptiveVariable(ActionItem ai, bool brief) {
-        uint v1;
         if (brief) {
             return this.GetVariable(ai);
         }
-        // Widened through ushort so the hex shows the character's UTF-16 code unit; "X2" pads to
-        // at least two digits, so a space prints as 0x20 and higher code units print four digits.
-        v1 = ((uint)((ushort)(this.m_value)));
-        return "Character: '" + this.GetVariable(ai) + "' (0x" + v1.ToString("X2") + ")";
+        // The hex shows the character's UTF-16 code unit; "X2" pads to at least two digits, so a
+        // space prints as 0x20 and higher code units print four digits.
+        return "Character: '" + this.GetVariable(ai) + "' (0x" + ((ushort)this.m_value).ToString("X2") + ")";
     }
 
     public override bool IsNumeric() {

@@ -201,14 +201,13 @@ namespace AutoClick
 			// The skip count and the combo text are passed whatever option is chosen. The skip
 			// value is at least 1 because the control's minimum is 1, so the conversion to uint
 			// never sees a negative value.
-			decimal decVal = NumericSkipControl.Value;
 			return new REMatchAction (InputText.Text, ExpressionText.Text, GroupsText.Text, IgnoreCaseCheck.Checked,
-				MultilineCheck.Checked, SingleLineCheck.Checked, EmptyNoMatchCheck.Checked, eAction, (uint) decimal.ToInt32(decVal), ActionComboList.Text);
+				MultilineCheck.Checked, SingleLineCheck.Checked, EmptyNoMatchCheck.Checked, eAction, (uint) decimal.ToInt32(NumericSkipControl.Value), ActionComboList.Text);
 		}
 		
 		/// <summary>
 		/// Loads a stored action into the controls. Setting the text and check boxes fires the edit
-		/// handlers, which write into the old test action. Line 181 then replaces it.
+		/// handlers, which write into the old test action. The last line then replaces it.
 		/// </summary>
 		public void PopulateForm (REMatchAction cta)
 		{
@@ -222,7 +221,6 @@ namespace AutoClick
 			MultilineCheck.Checked = cta.MultiLine;
 			SingleLineCheck.Checked = cta.SingleLine;
 			EmptyNoMatchCheck.Checked = cta.NoInputNoMatch;
-            decimal val;
 			switch (cta.GetPostAction())
 			{
 				case PostEventAction.ePostAction.PA_STOP_PROCESSING:
@@ -233,8 +231,7 @@ namespace AutoClick
 					// The skip count is restored only for the skip option. For other options the
 					// control keeps its default of 1. The value must lie within the control's
 					// Minimum (1) and Maximum, or NumericUpDown rejects it.
-					val  = cta.GetSkipCount();
-					NumericSkipControl.Value = val;
+					NumericSkipControl.Value = cta.GetSkipCount();
 					break;
 				case PostEventAction.ePostAction.PA_CALL_ACTION:
 					ActionRadioButton.Checked = true;
