@@ -524,20 +524,20 @@ namespace AutoClick
 		
 		private class StatusLabelDelegate
 		{
-			private string m_s;
-			private ToolStripStatusLabel m_sl;
+			private string m_text;
+			private ToolStripStatusLabel m_label;
 			
-			public StatusLabelDelegate(string s, ToolStripStatusLabel sl)
+			public StatusLabelDelegate(string text, ToolStripStatusLabel label)
 			{
-				m_s = s;
-				m_sl = sl;
+				m_text = text;
+				m_label = label;
 			}
 			
 			public delegate void SetDelegate();
 			
 			public void RunDelegate()
 			{
-				m_sl.Text = m_s;
+				m_label.Text = m_text;
 			}
 		}
 		

@@ -23,14 +23,14 @@ namespace AutoClick
         }
         public void PopulateCombo()
         {
-            for (uint result = 0; result <= 183u; result++)
+            for (uint key = 0; key <= (uint)SendKeyAction.eSendKey.SK_LAST; key++)
             {
-                string friendlyKeyNameFromKey = SendKeyAction.FriendlyKeyNameFromKey((SendKeyAction.eSendKey)result);
+                string name = SendKeyAction.FriendlyKeyNameFromKey((SendKeyAction.eSendKey)key);
                 // Keys with an empty friendly name are left out, so the list can skip codes and
                 // item index need not equal key code.
-                if (friendlyKeyNameFromKey != "")
+                if (name != "")
                 {
-                    this.KeyComboBox.Items.Add(new SendKeyItem(friendlyKeyNameFromKey, result));
+                    this.KeyComboBox.Items.Add(new SendKeyItem(name, key));
                 }
             }
             // Selecting the first key means OK always returns a key when any exist.
@@ -41,10 +41,9 @@ namespace AutoClick
         public SendKeyAction GetSendKeyAction()
         {
             SendKeyItem sendKeyItem = this.KeyComboBox.SelectedItem as SendKeyItem;
-            decimal value = this.InterCharacterDelay.Value;
             // The delay needs no range check: the control keeps it within 1..1000. SelectedItem is
             // null when the list is empty.
-            return new SendKeyAction(sendKeyItem.GetKey(), (uint)value, this.HoldShiftCheckbox.Checked, this.HoldControlCheckbox.Checked);
+            return new SendKeyAction(sendKeyItem.GetKey(), (uint)this.InterCharacterDelay.Value, this.HoldShiftCheckbox.Checked, this.HoldControlCheckbox.Checked);
         }
 
         public void PopulateForm(SendKeyAction ska)
@@ -59,10 +58,9 @@ namespace AutoClick
                     break;
                 }
             }
-            decimal value = ska.GetDelay();
             // NumericUpDown.Value throws ArgumentOutOfRangeException outside Minimum..Maximum
             // (1..1000), so a stored delay of 0 or over 1000 makes this assignment fail.
-            this.InterCharacterDelay.Value = value;
+            this.InterCharacterDelay.Value = ska.GetDelay();
             this.HoldShiftCheckbox.Checked = ska.GetHoldShift();
             this.HoldControlCheckbox.Checked = ska.GetHoldControl();
         }
