@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.ComponentModel;
 using System.Drawing;
-using System.Runtime.ExceptionServices;
 using System.Windows.Forms;
 
 namespace AutoClick
@@ -369,11 +368,6 @@ namespace AutoClick
             m_systemSetup = new SystemSetup(systemOptions, actionsListBox);
         }
         
-        /// <summary>
-        /// The attribute lets this method catch corrupted-state exceptions, which the runtime would
-        /// otherwise not let a managed handler catch.
-        /// </summary>
-        [HandleProcessCorruptedStateExceptions]
         protected override void Dispose(bool disposing)
         {
             if (disposing)

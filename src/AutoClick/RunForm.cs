@@ -643,7 +643,6 @@ namespace AutoClick
 		/// <summary>
 		/// Clean up any resources being used.
 		/// </summary>
-		[System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions()]
 		protected override void Dispose(bool disposing)
 		{
 			if (disposing)
